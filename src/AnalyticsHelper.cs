@@ -1,0 +1,16 @@
+/*
+ * Sends a named custom event through Unity Analytics and does nothing while analytics are
+ * disabled.
+ */
+using Facebook.Unity;
+using UnityEngine;
+
+public static class AnalyticsHelper
+{
+    public static void CustomEvent(string customEventName)
+    {
+        if (!UnityEngine.Analytics.Analytics.enabled) return;
+
+        UnityEngine.Analytics.AnalyticsResult result = UnityEngine.Analytics.Analytics.CustomEvent(customEventName);
+    }
+}

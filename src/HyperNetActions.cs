@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.Networking;
+using RensaVia.NetPromo;
+using RensaVia.Http;
+
+public class HyperNetActions : MonoBehaviour
+{
+    public static HyperNetActions instance;
+
+    void Awake()
+    {
+        if (instance == null)
+        {
+            instance = this;
+        }
+    }
+
+    public void CallPromoCode(string promoCode)
+    {
+        if (!string.IsNullOrEmpty(promoCode) && HyperCrossActions.instance.GameName != string.Empty && HttpRequestCore.Instance)
+        {
+            WWWForm form = new WWWForm();
+            form.AddField("uuid", SystemInfo.deviceUniqueIdentifier);
+            form.AddField("reward", promoCode);
+            form.AddField("gameName", HyperCrossActions.instance.GameName);
+            HttpRequestCore.Instance.HTTPPOST("https://rewards.example:3979/api/claim-reward", form, OnPromoLoad);
+        }
+    }
+
+    private void OnPromoLoad(UnityWebRequest response)
+    {
+        if (response.isHttpError)
+        {
+        }
+        else
+        if (!response.isNetworkError)
+        {
+            NetState.SuccesfullCall(response.downloadHandler.text);
+        }
+
+    }
+}

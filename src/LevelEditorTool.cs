@@ -1,0 +1,6 @@
+public enum LevelEditorTool
+{
+	Select,
+	Edit,
+	None
+}

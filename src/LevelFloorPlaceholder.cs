@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+public class LevelFloorPlaceholder : MonoBehaviour
+{
+    public RuntimeLevelFloorType type;
+    [HideInInspector] public List<LevelPlatformPlaceholder> platforms = new List<LevelPlatformPlaceholder>();
+
+	private void OnDrawGizmos()
+	{
+        if (type == RuntimeLevelFloorType.NONE) return;
+
+        ExtendedGizmos.DrawTextPoint(transform.position, string.Format("{0} Floor", type));
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class LevelPlatformPlaceholder : MonoBehaviour
+{
+    public LevelPlatformData platformData;
+    public GameObject generatedPlatform;
+}

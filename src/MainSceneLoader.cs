@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class MainSceneLoader : MonoBehaviour
+{
+    private void Awake()
+    {
+        if (LevelTutorialManager.TutorialDone == true)
+        {
+            SceneManager.LoadScene(2);
+        }
+        else
+        {
+            GameManager.Instance.levelDataForCurrentLevel = LevelsAdministrator.TutorialLevel;
+            GameManager.Instance.characterDataForCurrentLevel = CharactersDataAdministrator.CharactersData[0];
+            
+            SceneManager.LoadScene(3);
+        }
+    }
+}

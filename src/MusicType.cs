@@ -1,0 +1,5 @@
+public enum MusicType {
+	None,
+	MainMenu,
+	Level
+}

@@ -1,0 +1,5 @@
+public enum NextPlayableLevelIndicatorType
+{
+	Arrow,
+	Hand
+}

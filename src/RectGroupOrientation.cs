@@ -1,0 +1,5 @@
+public enum RectGroupOrientation
+{
+	Horizontal,
+	Vertical
+}

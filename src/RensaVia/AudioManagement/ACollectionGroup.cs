@@ -1,0 +1,7 @@
+namespace RensaVia.AudioManagement;
+
+public enum ACollectionGroup
+{
+	SFX,
+	MUSIC
+}

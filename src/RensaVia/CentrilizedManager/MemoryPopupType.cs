@@ -1,0 +1,7 @@
+namespace RensaVia.CentrilizedManager;
+
+public enum MemoryPopupType
+{
+	Cached,
+	Disposable
+}

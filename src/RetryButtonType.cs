@@ -1,0 +1,7 @@
+public enum RetryButtonType
+{
+	Free,
+	Live,
+	Ad,
+	Coins
+}

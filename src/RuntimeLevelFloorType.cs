@@ -1,0 +1,6 @@
+public enum RuntimeLevelFloorType
+{
+	None,
+	Spawn,
+	Final
+}

@@ -1,0 +1,6 @@
+public enum StoreScreenType
+{
+	Gacha,
+	Lives,
+	IAP
+}

@@ -1,0 +1,5 @@
+public enum TweenState {
+	Running,
+	Paused,
+	Stopped
+}

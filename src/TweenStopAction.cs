@@ -1,0 +1,5 @@
+public enum TweenStopAction {
+	CompleteInterpolationMakeFinishCallback,
+	MakeFinishCallback,
+	Nothing
+}
