@@ -2,7 +2,6 @@
  * Sends a named custom event through Unity Analytics and does nothing while analytics are
  * disabled.
  */
-using Facebook.Unity;
 using UnityEngine;
 
 public static class AnalyticsHelper

@@ -3,7 +3,6 @@
  * pays a coin instead. Initialize must run after Awake because it uses the cached material; it
  * also records the spawn position and the temporalData later passed to ApplesManager.
  */
-using Hyper;
 using UnityEngine;
 
 public class Apple : MonoBehaviour
@@ -48,12 +47,12 @@ public class Apple : MonoBehaviour
         if (!goldAppleObtain)
         {
             ApplesManager.Instance.AddApple(transform, temporalData);
-            AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.ApplePickup);
+            Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.ApplePickup);
         }
         else
         {
             LevelManager.Instance.InstantiateCoin(transform.position);
-            AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.CoinPickup);
+            Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.CoinPickup);
 
             Destroy(gameObject);
         }

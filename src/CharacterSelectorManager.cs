@@ -6,7 +6,6 @@
  * action that rebuilds the slot objects from the data. UnlockRandomCharacter unlocks one eligible
  * character and re-sorts the carousel.
  */
-using Hyper;
 using System.Linq;
 using UnityEngine;
 

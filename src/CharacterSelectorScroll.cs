@@ -5,7 +5,6 @@
  * distance from the centre. After a drag or a tap, Update eases content toward the current slot
  * once the ScrollRect's own motion has settled.
  */
-using Hyper;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

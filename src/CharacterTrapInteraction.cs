@@ -26,7 +26,7 @@ public class CharacterTrapInteraction : CharacterBase {
     public bool Check() {
         IInteractable interactable = Character.CheckForInteractableBelow(groundObstacleLayerMask);
         if (interactable != null) {
-            if (interactable.InteractableType == RensaVia.InteractableType.WITHDRAW_INTERACTION) {
+            if (interactable.InteractableType == InteractableType.Mud) {
                 currentUnstickTaps++;
                 if (currentUnstickTaps < tapsToUnstick) {
                     interactable.Interact();

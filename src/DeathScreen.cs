@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
-using Hyper;
 using RensaVia;
 
 public class DeathScreen : MonoBehaviour
@@ -128,13 +127,13 @@ public class DeathScreen : MonoBehaviour
 
     private void OnBackButtonPress()
     {
-        AudioManager.PlaySoundFromCollection(AudioManagement.ACollectionType.ButtonPress);
+        Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.ButtonPress);
         Disable(() => LevelManager.Instance.GoMainMenu());
     }
 
     private void OnRetryButtonPress(RetryButtonType retryType)
     {
-        AudioManager.PlaySoundFromCollection(AudioManagement.ACollectionType.ButtonPress);
+        Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.ButtonPress);
         switch (retryType)
         {
             case RetryButtonType.Free:
@@ -145,7 +144,7 @@ public class DeathScreen : MonoBehaviour
                 break;
             case RetryButtonType.Ad:
                 LivesManager.ResetLeftAvaliableAdTime();
-                Disable(() => Ads.ShowVideoAd(() =>
+                Disable(() => Hyper.Ads.ShowVideoAd(() =>
                 {
                     LivesManager.TotalLives++;
                     LevelManager.Instance.RestartCurrentLevel();
@@ -160,7 +159,7 @@ public class DeathScreen : MonoBehaviour
     }
     private void OnStoreButtonPress()
     {
-        AudioManager.PlaySoundFromCollection(AudioManagement.ACollectionType.ButtonPress);
+        Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.ButtonPress);
         StoreManager.Open(StoreScreenType.IAP,
             () =>
             {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using DG.Tweening;
 using RensaVia.AudioManagement;
 
 public class GachaStoreScreen : StoreScreen

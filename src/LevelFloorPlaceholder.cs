@@ -9,7 +9,7 @@ public class LevelFloorPlaceholder : MonoBehaviour
 
 	private void OnDrawGizmos()
 	{
-        if (type == RuntimeLevelFloorType.NONE) return;
+        if (type == RuntimeLevelFloorType.None) return;
 
         ExtendedGizmos.DrawTextPoint(transform.position, string.Format("{0} Floor", type));
 	}

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using Cinemachine;
-using Hyper;
 using RensaVia;
 
 public class LevelManager : Singleton<LevelManager>
@@ -153,7 +152,7 @@ public class LevelManager : Singleton<LevelManager>
     }
     private void AddCoinToUI()
     {
-        AudioManager.PlaySoundFromCollection(AudioManagement.ACollectionType.CoinPickup);
+        Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.CoinPickup);
         onCoinCountChangeOnUI.Invoke(currentCoinCount);
     }
     public void InstantiateCoin(Vector3 position)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using RensaVia.Utilities;
 
 [CreateAssetMenu(fileName = "MountainPlatformData", menuName = "Mountain/Level Platform Data", order = 1101)]
 public class LevelPlatformData : ScriptableObject

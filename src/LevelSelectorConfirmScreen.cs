@@ -8,10 +8,8 @@
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using RensaVia.Menus.Attributes;
 using System.Linq;
 using RensaVia.AudioManagement;
-using Hyper;
 
 public class LevelSelectorConfirmScreen : Singleton<LevelSelectorConfirmScreen>
 {
@@ -108,7 +106,7 @@ public class LevelSelectorConfirmScreen : Singleton<LevelSelectorConfirmScreen>
 
     private void OnCloseButtonPress()
     {
-        AudioManager.PlaySoundFromCollection(ACollectionType.CloseButtonPress);
+        Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.CloseButtonPress);
 
         animator.SetTrigger("Exit");
     }
@@ -120,14 +118,14 @@ public class LevelSelectorConfirmScreen : Singleton<LevelSelectorConfirmScreen>
 
     private void OnPreviousLevelButtonPress()
     {
-        AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
+        Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
 
         ChangeLevelSelection(-1);
     }
 
     private void OnNextLevelButtonPress()
     {
-        AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
+        Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
 
         ChangeLevelSelection(1);
     }
@@ -177,7 +175,7 @@ public class LevelSelectorConfirmScreen : Singleton<LevelSelectorConfirmScreen>
             return;
         }
 
-        AudioManager.PlaySoundFromCollection(ACollectionType.PlayButtonPress);
+        Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.PlayButtonPress);
 
         GameManager.Instance.LoadLevel(currentLevel.levelData, CharacterSelectorManager.Instance.CurrentCharacter.characterData);
     }

@@ -6,7 +6,6 @@
  * later plays those states and reports back through onAnimationsEnd.
  */
 using RensaVia.AudioManagement;
-using RensaVia.LocalizationSystem;
 using System.Collections;
 using TMPro;
 using UnityEngine;

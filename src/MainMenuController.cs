@@ -126,9 +126,9 @@ public class MainMenuEvent
     public Action onEventStart;
     public UnityEvent onEventEnd = new UnityEvent();
 
-    public MainMenuEvent(int priority, Action onEventStart)
+    public MainMenuEvent(int priority, Action action)
     {
         this.priority = priority;
-        this.onEventStart = onEventStart;
+        this.onEventStart = action;
     }
 }

@@ -52,7 +52,7 @@ public class MountainsDataAdministrator : ScriptableObject
     {
         // Ids are 1-based: mountainId 2 reads mountains[1], and levelId 3 of 5 returns levels[3],
         // the fourth level, while levelId 5 returns null.
-        LevelData[] levels = MountainsData[currentLevelData.mountainId - 1].levelsData;
+        LevelData[] levels = MountainsData[currentLevelData.mountainId - 1].levelsData.ToArray();
         if (currentLevelData.levelId == levels.Length)
         {
             return null;

@@ -3,7 +3,6 @@
  * animator's TakeDamage trigger, and shows the damage texture for half the character's
  * defaultFlipTime before restoring the original texture.
  */
-using Hyper;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -54,7 +53,7 @@ public class PiggyBank : MonoBehaviour, IDamagable
     // IDamagable Members
     public void TakeDamage(int damageDirection)
     {
-        AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.PigHurt);
+        Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.PigHurt);
         animator.SetTrigger("TakeDamage");
 
         // Overlapping hits each run their own coroutine, so the first to finish restores the

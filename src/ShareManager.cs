@@ -2,7 +2,6 @@
  * Public entry points that forward a caption to the BFDTakeScreenshotAndShare assigned for a
  * full-screen, rectangle or second-camera shot.
  */
-using RensaVia.Messages;
 using UnityEngine;
 using UnityEngine.UI;
 using VoxelBusters.NativePlugins;

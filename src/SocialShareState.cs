@@ -3,7 +3,6 @@
  * PlayerPrefs once and then cached. ShareMedia remembers a canvas group, and FinishedShare, which
  * the plugin calls with the share result, hides it.
  */
-using RensaVia.Messages;
 using UnityEngine;
 using UnityEngine.UI;
 using VoxelBusters.NativePlugins;

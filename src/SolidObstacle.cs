@@ -33,7 +33,7 @@ public class SolidObstacle : MonoBehaviour, IDamagable
     }
     public virtual void TakeDamage(int damageDirection)
     {
-        Hyper.AudioManager.PlaySoundFromCollection(AudioManagement.ACollectionType.GenericCollision);
+        Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.GenericCollision);
         if (damageDirection == -1)
         {
             ParticleManager.PlayParticle("Punch", RightParticlePivot, Quaternion.Euler(Vector3.zero));

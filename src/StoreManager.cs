@@ -12,7 +12,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using RensaVia.AudioManagement;
 using TMPro;
-using ExtraEvents;
 
 public class StoreManager : MonoBehaviour
 {

@@ -41,7 +41,7 @@ public class StoreUI : MonoBehaviour
 	{
 		get
 		{
-			if (DateEvents.GetDate("GEMDOG_DealTime") == DateTime.MinValue)
+			if (DatesManager.GetDate("GEMDOG_DealTime") == DateTime.MinValue)
 			{
 				PlayerPrefs.SetInt("GemDogSpecialDeal", 0);
 				PlayerPrefs.SetInt("ShowSpecialDealNotificationBadge", 1);
@@ -49,9 +49,9 @@ public class StoreUI : MonoBehaviour
 				NextDealTime = new DateTime(d.Year, d.Month, d.Day, 10, 0, 0);
 			}
 
-			return DateEvents.GetDate("GEMDOG_DealTime");
+			return DatesManager.GetDate("GEMDOG_DealTime");
 		}
-		set { DateEvents.UpdateDatePair("GEMDOG_DealTime", value); }
+		set { DatesManager.UpdateDate("GEMDOG_DealTime", value); }
 	}
 
 	private string TimeLeft
@@ -186,7 +186,7 @@ public class StoreUI : MonoBehaviour
 			{
 				{
 					"DaysAfterFirstLogin",
-					(UnbiasedTime.Instance.Now() - DateEvents.GetDate("FirstLogin")).Days
+					(UnbiasedTime.Instance.Now() - DatesManager.GetDate("FirstLogin")).Days
 				},
 				{
 					"Type",

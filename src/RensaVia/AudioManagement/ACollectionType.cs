@@ -25,5 +25,7 @@ public enum ACollectionType
 	JigsawScoreboard = 51052,
 	JigsawObtain = 51058,
 	GenericCollision = 15356,
-	PigHurt = 692064
+	PigHurt = 692064,
+	Flip01,
+	Flip02
 }

@@ -2,7 +2,6 @@
  * When the animator state this behaviour sits on exits, it tells the navigation item passed to
  * SetNavItem that its open animation has finished.
  */
-using RensaVia.UI;
 using UnityEngine;
 
 namespace RensaVia.CentrilizedManager
