@@ -24,10 +24,13 @@ namespace Host
                     ShowTree(root, root.name, text);
                 }
             }
-            if (CharacterBase.Character != null)
+            Character character = CharacterBase.Character;
+            if (character != null)
             {
-                Vector2Int place = CharacterBase.Character.PositionInLevel;
-                text.AppendLine("character: floor " + place.y + ", platform " + place.x);
+                // The platform below, found as the character finds it when a flip ends.
+                LevelBasePlatform below = Physics.Raycast(character.transform.position, Vector3.down, out RaycastHit hit, 1f) ? hit.collider.GetComponent<LevelBasePlatform>() : null;
+                text.AppendLine("character: " + (below != null ? "floor " + below.position.y + ", platform " + below.position.x : "in the air")
+                    + " (flag on floor " + LevelManager.Instance.LevelData.endFloorIndex + ")");
             }
             return text.ToString();
         }

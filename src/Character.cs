@@ -67,6 +67,7 @@ public class Character : CharacterBase
 
         CharacterFlipButtonsController.Instance.leftButton.onPress.AddListener(() => OnFlipButtonPress(-1));
         CharacterFlipButtonsController.Instance.rightButton.onPress.AddListener(() => OnFlipButtonPress(1));
+        FindObjectOfType<VirtualSwipeZone>().onSwipe.AddListener(OnSwipe);
 
         damagableInteraction = GetComponent<CharacterDamagableInteraction>();
         trapInteraction = GetComponent<CharacterTrapInteraction>();

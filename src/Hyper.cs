@@ -65,6 +65,7 @@ public class Hyper : MonoBehaviour
         if (popUpManager != null)
             popUpManager.Init();
 
+        notificationManager.Init();
         audioManager.Init();
         adsManager.Init();
         iapManager.Init();

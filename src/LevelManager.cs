@@ -109,6 +109,7 @@ public class LevelManager : Singleton<LevelManager>
         }
         FunnelManager.TrySendEvent($"Level {LevelData.levelId} Finish");
         CheckForUnlockeableLevel();
+        CheckForUnlockeableMountain();
         LevelComplete = true;
         onLevelComplete.Invoke();
     }

@@ -42,6 +42,7 @@ public class LevelSelectorElement : MonoBehaviour {
 	}
 
 	public void SetupComponents(LevelData levelData) {
+		this.levelData = levelData;
 	}
 
 	private void OnLevelDataInitilize() {

@@ -68,6 +68,7 @@ public class SettingsController : MonoBehaviour
 
         musicToggle.onValueChanged.AddListener(OnMusicToggleChange);
         sfxToggle.onValueChanged.AddListener(OnSFXToggleChange);
+        notificationsToggle.onValueChanged.AddListener(OnNotificationToggleChange);
 
         hyperButton.onClick.AddListener(OnHyperButtonPress);
     }

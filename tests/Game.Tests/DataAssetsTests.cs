@@ -7,7 +7,7 @@ using UnityEngine.Simulation;
 using Xunit;
 
 // The data assets in src/Resources, loaded through the game's own classes.
-public class DataAssetsTests
+public class DataAssetsTests : IDisposable
 {
     static readonly string[] Blocking = { "Edge", "Solid", "Hole", "PiggyBank" };
 
@@ -15,6 +15,11 @@ public class DataAssetsTests
     {
         Engine.Reset();
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+    }
+
+    public void Dispose()
+    {
+        File.Delete(PlayerPrefs.FilePath);
     }
 
     static string Kind(LevelData level, RuntimeLevelData data, int floor, int index)
@@ -42,8 +47,9 @@ public class DataAssetsTests
     public void LevelsLoadPassTheirChecksAndCanBeCompleted()
     {
         var levels = LevelsAdministrator.GetAllLevelsData();
-        Assert.Equal(new[] { -1, 1, 2, 3, 1, 2 }, levels.Select(l => l.levelId));
-        Assert.Equal(1, LevelsAdministrator.TutorialLevel.mountainId);
+        var tutorial = LevelsAdministrator.TutorialLevel;
+        Assert.Equal(new[] { tutorial.levelId, 1, 2, 3, 1, 2 }, levels.Select(l => l.levelId));
+        Assert.Equal(1, tutorial.mountainId);
         var mountains = LevelsAdministrator.MountainsData;
         Assert.False(mountains[0].Lock);
         Assert.True(mountains[1].Lock);
@@ -83,7 +89,7 @@ public class DataAssetsTests
                     }
                 }
             }
-            if (level.levelId == -1)
+            if (level == tutorial)
             {
                 Assert.Equal(new[] { "Coin", "Edge", "Empty", "Flag", "Mud" }, names.OrderBy(n => n));
             }

@@ -23,6 +23,9 @@ namespace UnityEngine.Events
         protected void AddCall(Delegate d) => runtime.Add(d);
         protected void RemoveCall(Delegate d) => runtime.Remove(d);
 
+        // As in Unity, a runtime listener whose target object has been destroyed is skipped.
+        protected static bool Allowed(Delegate d) => !(d.Target is Object o) || o != null;
+
         // Persistent listeners are called first, by method name along the target's class chain.
         protected void CallPersistent(params object[] args)
         {
@@ -45,7 +48,7 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             if (persistent.Count > 0) CallPersistent();
-            foreach (UnityAction a in runtime.ToArray()) a();
+            foreach (UnityAction a in runtime.ToArray()) if (Allowed(a)) a();
         }
     }
 
@@ -57,7 +60,7 @@ namespace UnityEngine.Events
         public void Invoke(T0 arg0)
         {
             if (persistent.Count > 0) CallPersistent(arg0);
-            foreach (UnityAction<T0> a in runtime.ToArray()) a(arg0);
+            foreach (UnityAction<T0> a in runtime.ToArray()) if (Allowed(a)) a(arg0);
         }
     }
 
@@ -69,7 +72,7 @@ namespace UnityEngine.Events
         public void Invoke(T0 arg0, T1 arg1)
         {
             if (persistent.Count > 0) CallPersistent(arg0, arg1);
-            foreach (UnityAction<T0, T1> a in runtime.ToArray()) a(arg0, arg1);
+            foreach (UnityAction<T0, T1> a in runtime.ToArray()) if (Allowed(a)) a(arg0, arg1);
         }
     }
 }

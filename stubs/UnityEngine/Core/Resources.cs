@@ -11,6 +11,7 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
+        static readonly Dictionary<string, Object> texts = new Dictionary<string, Object>();
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
         static readonly string[] art = { "Texture", "Texture2D", "Sprite", "Mesh", "Material", "AudioClip", "Font", "TMP_FontAsset" };
         internal static readonly JsonDocumentOptions Lenient = new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip };
@@ -27,7 +28,9 @@ namespace UnityEngine
             if (prefab != null)
                 return systemTypeInstance.IsInstanceOfType(prefab) ? prefab
                     : typeof(Component).IsAssignableFrom(systemTypeInstance) ? prefab.GetComponent(systemTypeInstance) : null;
-            if (!cache.TryGetValue(path, out Object asset) || asset == null) asset = LoadFile(path, systemTypeInstance);
+            Object asset = systemTypeInstance == typeof(TextAsset) ? null : Cached(cache, path) ?? LoadAsset(path, systemTypeInstance);
+            if (asset == null && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) && (asset = Cached(texts, path)) == null && File.Exists(FileOf(path)))
+                asset = texts[path] = new TextAsset(File.ReadAllText(FileOf(path))) { name = Path.GetFileName(path) };
             return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
         }
 
@@ -36,35 +39,30 @@ namespace UnityEngine
         internal static void Reset()
         {
             foreach (Object o in cache.Values) o.destroyed = true;
+            foreach (Object o in texts.Values) o.destroyed = true;
             cache.Clear();
+            texts.Clear();
         }
 
-        // A JSON object becomes an asset of its "$type" (or the asked type); otherwise the file is a TextAsset.
-        static Object LoadFile(string path, Type type)
+        static string FileOf(string path) => Path.Combine(Folder, path + ".json");
+
+        static Object Cached(Dictionary<string, Object> from, string path) => from.TryGetValue(path, out Object o) && o != null ? o : null;
+
+        // A JSON object becomes an asset of its "$type", else of the asked type; untyped and without "$type"
+        // the file is only a TextAsset (kept apart, so a text load never hides the asset).
+        static Object LoadAsset(string path, Type type)
         {
-            string file = Path.Combine(Folder, path + ".json");
-            if (!File.Exists(file)) return null;
-            string text = File.ReadAllText(file);
-            string name = Path.GetFileName(path);
-            Object asset = null;
-            if (type != typeof(TextAsset))
-            {
-                using JsonDocument doc = Parse(text);
-                if (doc?.RootElement.ValueKind == JsonValueKind.Object)
-                {
-                    Type concrete = doc.RootElement.TryGetProperty("$type", out JsonElement t) ? TypeNamed(t.GetString()) : null;
-                    if (concrete == null && type != typeof(Object)) concrete = type;
-                    if (concrete != null && (asset = NewAsset(concrete)) != null)
-                    {
-                        asset.name = name;
-                        cache[path] = asset;   // before populating: references may cycle back to it
-                        Serial.FillNulls(Serial.Populate(asset, doc.RootElement, true));
-                        return asset;
-                    }
-                }
-            }
-            asset = new TextAsset(text) { name = name };
-            return cache[path] = asset;
+            if (!File.Exists(FileOf(path))) return null;
+            using JsonDocument doc = Parse(File.ReadAllText(FileOf(path)));
+            if (doc?.RootElement.ValueKind != JsonValueKind.Object) return null;
+            Type concrete = doc.RootElement.TryGetProperty("$type", out JsonElement t) ? TypeNamed(t.GetString())
+                : type == typeof(Object) ? null : type;
+            Object asset = concrete == null ? null : NewAsset(concrete);
+            if (asset == null) return null;
+            asset.name = Path.GetFileName(path);
+            cache[path] = asset;   // before populating: references may cycle back to it
+            Serial.FillNulls(Serial.Populate(asset, doc.RootElement, true));
+            return asset;
         }
 
         static JsonDocument Parse(string text)
@@ -91,7 +89,7 @@ namespace UnityEngine
             if (found != null) return found;
             bool art = false;
             for (Type t = type; t != null; t = t.BaseType) art |= Array.IndexOf(Resources.art, t.Name) >= 0;
-            if (art && !cache.ContainsKey(path) && !File.Exists(Path.Combine(Folder, path + ".json")))
+            if (art && !cache.ContainsKey(path) && !File.Exists(FileOf(path)))
             {
                 Object placeholder = NewAsset(type);
                 placeholder.name = Path.GetFileName(path);

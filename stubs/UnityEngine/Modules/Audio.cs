@@ -38,6 +38,12 @@ namespace UnityEngine
         }
 
         public void Stop() => m_End = double.NegativeInfinity;
+
+        // A looping track that goes silent with its object (faded out and destroyed) is heard stopping.
+        void OnDisable()
+        {
+            if (loop && Time.now < m_End) EngineLog.Write("music", "stop " + clip.name);
+        }
     }
 }
 

@@ -151,7 +151,7 @@ namespace UnityEngine
             return new Bounds((min + max) * 0.5f, max - min);
         }
 
-        // One fixed step: pairs with a rigidbody on one side and a trigger on one side whose world boxes
+        // One fixed step: pairs with a rigidbody on one side and a trigger on one side whose shapes
         // begin to overlap get OnTriggerEnter on both sides.
         internal static void Step()
         {
@@ -181,6 +181,35 @@ namespace UnityEngine
 
         static bool Overlap(Bounds a, Bounds b)
             => a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y && a.min.z <= b.max.z && b.min.z <= a.max.z;
+
+        // The shapes' oriented boxes (capsules and spheres by their boxes): no separating axis among the six
+        // face normals and their nine cross products. Turned boxes' world bounds meet long before the boxes do.
+        static bool Overlap(Collider a, Collider b)
+        {
+            Vector3[] p = Corners(a), q = Corners(b);
+            Transform s = a.transform, t = b.transform;
+            Vector3[] faces = { s.right, s.up, s.forward, t.right, t.up, t.forward };
+            List<Vector3> axes = new List<Vector3>(faces);
+            for (int i = 0; i < 3; i++) for (int j = 3; j < 6; j++) axes.Add(Vector3.Cross(faces[i], faces[j]));
+            foreach (Vector3 axis in axes)
+            {
+                if (axis.sqrMagnitude < 1e-10f) continue;
+                float pMin = float.PositiveInfinity, pMax = float.NegativeInfinity, qMin = pMin, qMax = pMax;
+                foreach (Vector3 v in p) { float d = Vector3.Dot(v, axis); pMin = Math.Min(pMin, d); pMax = Math.Max(pMax, d); }
+                foreach (Vector3 v in q) { float d = Vector3.Dot(v, axis); qMin = Math.Min(qMin, d); qMax = Math.Max(qMax, d); }
+                if (pMax < qMin || qMax < pMin) return false;
+            }
+            return true;
+        }
+
+        static Vector3[] Corners(Collider c)
+        {
+            Bounds b = c.LocalBox;
+            Vector3[] corners = new Vector3[8];
+            for (int i = 0; i < 8; i++)
+                corners[i] = c.transform.TransformPoint(new Vector3((i & 1) == 0 ? b.min.x : b.max.x, (i & 2) == 0 ? b.min.y : b.max.y, (i & 4) == 0 ? b.min.z : b.max.z));
+            return corners;
+        }
 
         // To every script on the collider's object and, if elsewhere, on its rigidbody's object.
         static void Enter(Collider self, Collider other)
