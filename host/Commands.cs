@@ -24,18 +24,26 @@ namespace Host
                 return true;
             }
 
-            switch (words[0])
+            // As the event system does, an exception in the game's handlers is logged and play goes on.
+            try
             {
-                case "wait": Engine.Run(Number(words[1])); break;
-                case "click": Click(Find(words[1])); break;
-                case "hold": Hold(Find(words[1]), Number(words[2])); break;
-                case "drag": Drag(Find(words[1]), new Vector2(Number(words[2]), Number(words[3]))); break;
-                case "key": Key(words); break;
-                case "pause": SendPause(true); break;
-                case "resume": SendPause(false); break;
-                case "show": Console.Write(Show()); break;
-                case "quit": return false;
-                default: EngineLog.Write("error", "unknown command: " + words[0]); break;
+                switch (words[0])
+                {
+                    case "wait": Engine.Run(Number(words[1])); break;
+                    case "click": Click(Find(words[1])); break;
+                    case "hold": Hold(Find(words[1]), Number(words[2])); break;
+                    case "drag": Drag(Find(words[1]), new Vector2(Number(words[2]), Number(words[3]))); break;
+                    case "key": Key(words); break;
+                    case "pause": SendPause(true); break;
+                    case "resume": SendPause(false); break;
+                    case "show": Console.Write(Show()); break;
+                    case "quit": return false;
+                    default: EngineLog.Write("error", "unknown command: " + words[0]); break;
+                }
+            }
+            catch (Exception e)
+            {
+                EngineLog.Write("error", e.ToString());
             }
             return !Application.QuitRequested;
         }

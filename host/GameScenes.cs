@@ -16,6 +16,7 @@ namespace Host
             Scenes.Register(2, "MainMenu", MainMenuScene.Build);
             Prefabs.Register("Prefabs/Store", StorePrefab.Create);
             Scenes.Register(3, "LevelTutorial", LevelScenes.Tutorial);
+            Scenes.Register(4, "Game", LevelScenes.Game);
         }
     }
 }

@@ -10,7 +10,6 @@
  * are triggers on Ignore Raycast, centred at the character's height.
  */
 using System;
-using TMPro;
 using UnityEngine;
 using UnityEngine.Simulation;
 using static Host.Build;
@@ -33,6 +32,7 @@ namespace Host
             }
             Prefabs.Register(DizzyParticle, () => Particle("Dizzy", true));
             Prefabs.Register("Prefabs/TransformLerper", Lerper);
+            // LevelManager.coinPrefab flies to the counter at once: no trigger, so it can't be collected again.
             Prefabs.Register(CoinPrefab, () => Spin(Pickup("Coin", "Coin", null, false)));
             Prefabs.Register(ItemCoin, () => Spin(Pickup("Coin", "Coin", null)));
             Prefabs.Register(JigsawPiece, () => Spin(Pickup("JigsawPiece", "Jigsaw", null)));

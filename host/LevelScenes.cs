@@ -13,7 +13,7 @@ using static Host.Build;
 
 namespace Host
 {
-    public static class LevelScenes
+    public static partial class LevelScenes
     {
         public static void Tutorial()
         {

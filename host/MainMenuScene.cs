@@ -7,7 +7,6 @@
  * Each animator gets the clips the flows wait on; a state's trigger is its own name.
  */
 using System;
-using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Simulation;
@@ -44,6 +43,7 @@ namespace Host
             Jigsaw();
             Tutorials();
 
+            // The blocker: a full-screen button with no listener, swallowing taps while the menu's events run.
             GameObject menu = Ui("MainMenuController", null);
             menu.Add<MainMenuController>("delayBetweenEvents", 0.3f, "interactionBlocker", Button("InteractionBlocker", menu.transform).gameObject);
         }
@@ -79,9 +79,15 @@ namespace Host
             return image;
         }
 
-        public static ShareScreenshootSettings Share(Transform cut)
+        /// <summary>Share settings for a screen: the shot is cut to it, without its close and share buttons.</summary>
+        public static ShareScreenshootSettings Share(Transform cut, params Component[] hide)
         {
-            return new ShareScreenshootSettings { screenshootCutRect = (RectTransform)cut, shareTexts = new[] { "Look what I got on the mountain!" } };
+            ((RectTransform)cut).sizeDelta = new Vector2(1080, 1920);
+            return new ShareScreenshootSettings
+            {
+                screenshootCutRect = (RectTransform)cut, objectsToShow = new GameObject[0], shareTexts = new[] { "Look what I got on the mountain!" },
+                objectsToHide = Array.ConvertAll(hide, b => b.gameObject)
+            };
         }
 
         static void LevelSelector(LevelSelectorConfirmScreen confirm, MountainCharacterScreen characterScreen, MountainSecretCharacterScreen secretScreen)
@@ -192,9 +198,9 @@ namespace Host
             Screen(screen, "OnCloseAnimationEnd");
             Label("Title", screen.transform, title);
             GameObject model = Node("Model", screen.transform, true, typeof(MeshFilter), typeof(MeshRenderer));
+            Button close = Button("CloseButton", screen.transform), share = Button("ShareButton", screen.transform);
             return screen.Add<T>("modelFilter", model.GetComponent<MeshFilter>(), "modelRenderer", model.GetComponent<MeshRenderer>(),
-                "closeButton", Button("CloseButton", screen.transform), "shareButton", Button("ShareButton", screen.transform),
-                "screenshootShareSettings", Share(screen.transform));
+                "closeButton", close, "shareButton", share, "screenshootShareSettings", Share(screen.transform, close, share));
         }
 
         static void Characters()
@@ -286,11 +292,11 @@ namespace Host
             GameObject piece = Ui("Jigsaw", pieces, true, typeof(Image));
             // A piece covers its part of the picture; "Off" takes it away.
             piece.AddComponent<Animator>().On("Off", Clip("Off", 0.3f).Keys(0.3f, "", false));
+            Button close = Button("CloseButton", screen.transform), share = Button("ShareButton", screen.transform);
             JigsawPictureScreen pictureScreen = screen.Add<JigsawPictureScreen>("widthCount", 8, "jigsawsRoot", pieces,
                 "defaultJigsaw", piece.AddComponent<JigsawPictureElement>(),
                 "oddColor", new Color(0.8f, 0.8f, 0.8f, 1), "evenColor", new Color(0.6f, 0.6f, 0.6f, 1),
-                "closeButton", Button("CloseButton", screen.transform), "shareButton", Button("ShareButton", screen.transform),
-                "screenshootShareSettings", Share(screen.transform));
+                "closeButton", close, "shareButton", share, "screenshootShareSettings", Share(screen.transform, close, share));
             pictureScreen.Setup();
 
             GameObject manager = Ui("JigsawPictureManager", null);

@@ -66,6 +66,11 @@ namespace Host
             {
                 marks.Append(button.interactable && Reachable(target) ? " [button]" : " [button, off]");
             }
+            Image image = target.GetComponent<Image>();
+            if (image != null && image.enabled && image.sprite != null && button == null)
+            {
+                marks.Append(" [" + image.sprite.name + "]");
+            }
             Toggle toggle = target.GetComponent<Toggle>();
             if (toggle != null)
             {

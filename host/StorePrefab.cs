@@ -55,15 +55,15 @@ namespace Host
             // "Activate" plays the draw and shows its result: the character, retry, share and close.
             GameObject result = Ui("Result", t, false);
             screen.GetComponent<Animator>().On("Activate", Clip("Activate", 1f).Keys(0, "Result", true));
-            Button retry = Button("RetryButton", result.transform);
+            Button retry = Button("RetryButton", result.transform), close = Button("CloseButton", result.transform), share = Button("ShareButton", result.transform);
             return screen.Add<GachaStoreScreen>("screenName", "Gacha", "screenType", StoreScreenType.Gacha,
                 "unlockButton", unlock, "freeUnlockButton", Label("FreeUnlockButton", unlock.transform, "FREE", false).gameObject,
                 "unlockButtonPriceText", Label("UnlockButtonPriceText", unlock.transform, GachaPrice.ToString()),
                 "coinsCounterText", Label("CoinsCounterText", t),
-                "closeButton", Button("CloseButton", result.transform),
+                "closeButton", close,
                 "retryButton", retry, "retryButtonPriceText", Label("RetryButtonPriceText", retry.transform, GachaPrice.ToString()),
                 "unlockedCharacterModelObject", Node("UnlockedCharacterModel", result.transform, true, typeof(MeshFilter), typeof(MeshRenderer)).transform,
-                "shareButton", Button("ShareButton", result.transform), "screenshootShareSettings", Share(result.transform));
+                "shareButton", share, "screenshootShareSettings", Share(result.transform, close, share));
         }
 
         static StoreScreen LivesScreen(Transform parent)

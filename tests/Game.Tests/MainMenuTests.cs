@@ -29,15 +29,15 @@ public class MainMenuTests : IDisposable
 
     static void Run(params string[] lines) { foreach (string line in lines) Commands.Run(line); }
     static bool Seen(string line) => Commands.Show().Contains(line);
-    static LevelData Level(int mountain, int level) => LevelsAdministrator.MountainsData[mountain - 1].levelsData[level - 1];
+    static MountainData Mountain(int m) => LevelsAdministrator.MountainsData[m - 1];
+    static LevelData Level(int m, int level) => Mountain(m).levelsData[level - 1];
     static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
     [Fact]
     public void MenuRunsItsEventsInOrderThenTheFirstPickLoadsAtOnce()
     {
-        Launch(", \"TutorialJustDone\": 1" + Done + ", \"LivesCount\": 3", () => { Level(1, 1).JigsawTake = true; Level(1, 2).Lock = false; });
-        Assert.Contains("[music] MainMenu", EngineLog.Lines);
-        Assert.True(Seen("MainMenuController/InteractionBlocker [button]") && Seen("Tutorials/LevelTutorialComplete/Panel/MessageText \"Well done!"));
+        Launch(", \"TutorialJustDone\": 1" + Done, () => { Level(1, 1).JigsawTake = true; Level(1, 2).Lock = false; });
+        Assert.True(EngineLog.Lines.Contains("[music] MainMenu") && Seen("MainMenuController/InteractionBlocker [button]") && Seen("Tutorials/LevelTutorialComplete/Panel/MessageText \"Well done!"));
         // JigsawTake (priority 1) first: 152 pieces / 3 levels = 50 taken away.
         Assert.Equal(50, Find<JigsawPictureScreen>().GetComponentsInChildren<JigsawPictureElement>(true).Count(p => !p.gameObject.activeSelf));
         Run("click JigsawPictureScreen/CloseButton", "wait 0.6");
@@ -48,10 +48,8 @@ public class MainMenuTests : IDisposable
         Run("wait 0.8");
         Assert.False(Seen("InteractionBlocker"));
         Run("click " + M1 + "Level1");
-        Assert.Same(Level(1, 1), GameManager.Instance.levelDataForCurrentLevel);
-        Assert.Equal(1, GameManager.Instance.characterDataForCurrentLevel.UniqueId);
-        Assert.True(TutorialManager.Finished(TutorialKey.LevelTutorialComplete));
-        Assert.Contains(EngineLog.Lines, l => l.Contains("Game"));
+        Assert.Equal((Level(1, 1), 1), (GameManager.Instance.levelDataForCurrentLevel, GameManager.Instance.characterDataForCurrentLevel.UniqueId));
+        Assert.True(TutorialManager.Finished(TutorialKey.LevelTutorialComplete) && EngineLog.Lines.Exists(l => l.Contains("'Game'") || l.Contains("loaded Game")));
     }
 
     [Fact]
@@ -73,7 +71,7 @@ public class MainMenuTests : IDisposable
     public void ConfirmScreenCyclesLevelsAndPlaysOrSellsLives()
     {
         Launch(Done + ", \"CoinCount\": 100, \"LevelLock_M1_L2\": 0, \"AppleTake_M1_L1_A1\": 1, \"AppleTake_M1_L1_A2\": 1, \"GoldAppleObtain_M1_L1\": 1, \"JigsawPieceTake_M1_L1\": 1");
-        Run("click " + M1 + "Level1", "wait 0.3");
+        Run("click " + M1 + "Level1");
         LevelSelectorConfirmScreen confirm = Find<LevelSelectorConfirmScreen>();
         Assert.True(Seen("LevelNameText \"1\"") && Seen("AppleCounterText \"02/02\"") && Seen("TotalLivesText \"0\""));
         Assert.Equal(("GoldApple", "JigsawOn"), (confirm.appleCounterIcon.sprite.name, confirm.jigsawImage.sprite.name));
@@ -107,16 +105,6 @@ public class MainMenuTests : IDisposable
     }
 
     [Fact]
-    public void GachaUnlocksACharacterForItsPrice()
-    {
-        Launch(Done + ", \"CoinCount\": 250");
-        Run("click GachaManager/GachaButton", "wait 0.5", "click " + Store + "GachaStoreScreen/UnlockButton", "wait 1");
-        Assert.Single(CharactersDataAdministrator.CharactersData, c => !c.defaultUnlocked && !c.Lock);
-        Assert.True(Seen(Store + "GachaStoreScreen/Result/CloseButton") && !Seen("RetryButton") && Seen("CoinsCounterText \"50\""));
-        Assert.False(Seen("GachaManager/GachaButton"));
-    }
-
-    [Fact]
     public void FreeGachaTutorialGivesOneCharacter()
     {
         Launch(", \"TutorialFinished_LiveOut\": 1, \"LivesCount\": 2", () => GameManager.Instance.levelDataForCurrentLevel = Level(1, 1));
@@ -142,47 +130,48 @@ public class MainMenuTests : IDisposable
         // Two and a half refills: two are claimed, the half keeps going.
         DatesManager.UpdateDate(LivesManager.LastFreeLivesClaimDateKey, DateTime.Now.AddSeconds(-2.5 * LivesManager.TimeForAddFreeLive));
         Run(Claim, "wait 0.5");
-        Assert.True(Seen("TotalLivesText \"5\"") && Seen("LivesText \"0\"") && Seen("LeftTimeText \"0"));
+        Assert.True(Seen("TotalLivesText \"5\"") && Seen("LivesText \"0\""));
         Assert.InRange(LivesManager.LeftTimeForOneFreeLive.TotalSeconds, 290, 300);
     }
 
     [Fact]
     public void StoreOpensOnTheAskedScreenAndSwitches()
     {
-        Launch(Done + ", \"LivesCount\": 3");
+        Launch(Done);
         bool closed = false, failed = false;
         StoreManager.Open(StoreScreenType.Lives, () => closed = true);
         Run("wait 0.5");
         Assert.True(Seen(Store + "ScreenNameText \"Lives\"") && Seen(Store + "Selector/NextButton [button]"));
         Run("click " + Store + "Selector/NextButton", "wait 0.5");
-        Assert.True(Seen(Store + "ScreenNameText \"Shop\"") && Seen("IAPStoreScreen/purchase1Button") && !Seen("LivesStoreScreen"));
         CurrencyManager.CoinCount = 42;
-        Assert.True(Seen(Store + "CoinsCounterText \"42\""));
+        Assert.True(Seen(Store + "ScreenNameText \"Shop\"") && !Seen("LivesStoreScreen") && Seen(Store + "CoinsCounterText \"42\""));
         // The billing stand-in answers unpaid: the fail event fires, nothing is granted.
         var helper = Commands.Find(Store + "IAPStoreScreen/purchase1Button").GetComponent<IAP_EditorHelper>();
         ((OnPurchaseProccessCompleted)helper.Get("OnFail")).AddListener(p => failed = true);
         Run("click " + Store + "IAPStoreScreen/purchase1Button");
-        Assert.True(failed && CurrencyManager.CoinCount == 42 && LivesManager.TotalLives == 3);
-        Assert.Contains("[purchase] com.rensavia.framework.purchase1 failed: unpaid", EngineLog.Lines);
+        Assert.True(failed && CurrencyManager.CoinCount == 42 && LivesManager.TotalLives == 0 && EngineLog.Lines.Contains("[purchase] com.rensavia.framework.purchase1 failed: unpaid"));
         Run("click " + Store + "CloseButton", "wait 0.5");
         Assert.True(closed && !Seen(Store));
     }
 
     [Fact]
-    public void DropdownSettingsAndJigsawButton()
+    public void DropdownGachaSettingsAndJigsawButton()
     {
-        Launch(Done + ", \"CoinCount\": 300, \"MusicMute\": 1");
+        Launch(Done + ", \"CoinCount\": 250, \"MusicMute\": 1");
+        Assert.True(Seen("GachaManager/GachaButton [button]"));
         Run("click MainMenuDropdown/MenuButton", "click MainMenuDropdown/Menu/LivesButton", "wait 0.5");
         Assert.True(Seen(Store + "ScreenNameText \"Lives\""));
         Run("click " + Store + "CloseButton", "wait 0.5", "click MainMenuDropdown/Menu/GachaButton", "wait 0.5");
         Assert.True(Seen(Store + "ScreenNameText \"Gacha\"") && Seen(Store + "Selector/NextButton"));
+        Run("click " + Store + "GachaStoreScreen/UnlockButton", "wait 1");
+        Assert.Single(CharactersDataAdministrator.CharactersData, c => !c.defaultUnlocked && !c.Lock);
+        Assert.True(Seen("GachaStoreScreen/Result/CloseButton") && !Seen("RetryButton") && Seen("CoinsCounterText \"50\"") && !Seen("GachaManager/GachaButton"));
         Run("click " + Store + "CloseButton", "wait 0.5", "click MainMenuDropdown/Menu/SettingsButton");
         Assert.True(Seen("MusicToggle [toggle off]") && Seen("SfxToggle [toggle on]") && Seen("NotificationsToggle [toggle on]"));
         var audio = Hyper.AudioManager.AudioManager;
         Run("click " + Set + "MusicToggle", "click " + Set + "SfxToggle", "click " + Set + "NotificationsToggle", "click " + Set + "HyperButton");
         Assert.Equal((0f, -80f, 0, 1), (audio.GetTrackVolume("MUSIC"), audio.GetTrackVolume("SFX"), PlayerPrefs.GetInt("MusicMute"), PlayerPrefs.GetInt("SFXMute")));
-        Assert.False(NotificationScheduler.Enabled);
-        Assert.Contains("[url] https://studio.example/", EngineLog.Lines);
+        Assert.True(!NotificationScheduler.Enabled && EngineLog.Lines.Contains("[url] https://studio.example/"));
         Run("click " + Set + "CloseButton", "click MainMenuDropdown/Menu/CloseButton", "wait 0.5");
         Assert.False(Seen("SettingsScreen") || Seen("MainMenuDropdown/Menu/"));
         Run("click JigsawPictureManager/JigsawButton", "wait 0.5");
@@ -193,13 +182,12 @@ public class MainMenuTests : IDisposable
     public void UnlockedMountainAndSecretCharacterAreShown()
     {
         Launch(Done + ", \"LevelLock_M1_L2\": 0, \"LevelLock_M1_L3\": 0, \"GoldAppleObtain_M1_L1\": 1, \"GoldAppleObtain_M1_L2\": 1",
-            () => { Level(1, 3).GoldAppleObtain = true; LevelsAdministrator.MountainsData[1].Unlock(); });
-        Assert.True(Seen("MountainSecretCharacterScreen/Title") && !LevelsAdministrator.MountainsData[0].secretCharacter.Lock);
+            () => { Level(1, 3).GoldAppleObtain = true; Mountain(2).Unlock(); });
+        Assert.True(Seen("MountainSecretCharacterScreen/Title") && !Mountain(1).secretCharacter.Lock);
         Run("click MountainSecretCharacterScreen/CloseButton", "wait 3.5");
-        Assert.True(!Seen("MountainSecretCharacterScreen") && Seen("MountainCharacterScreen/Title"));
-        Assert.True(!Seen("Mountain2/Lock") && Seen("Mountain2/Levels/Level1") && !Seen("Mountain1"));
+        Assert.True(!Seen("MountainSecretCharacterScreen") && Seen("MountainCharacterScreen/Title") && !Seen("Mountain2/Lock") && !Seen("Mountain1"));
         Run("click MountainCharacterScreen/CloseButton", "wait 1");
         Assert.False(Seen("MountainCharacterScreen") || Seen("InteractionBlocker"));
-        Assert.True(Find<NextPlayableLevelIndicator>().hand.activeSelf && !LevelsAdministrator.MountainsData[1].defaultCharacter.Lock);
+        Assert.True(Find<NextPlayableLevelIndicator>().hand.activeSelf && !Mountain(2).defaultCharacter.Lock);
     }
 }

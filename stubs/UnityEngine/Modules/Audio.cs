@@ -1,4 +1,4 @@
-// Stand-in for Unity audio: clips with a length, sources that log what starts playing, a mixer keeping its parameters.
+// Stand-in for Unity audio: clips with a length, sources that log what starts playing, a mixer keeping its parameters (changes logged).
 using System;
 using System.Collections.Generic;
 using UnityEngine.Audio;
@@ -65,6 +65,8 @@ namespace UnityEngine.Audio
         {
             Parameter p = m_Parameters.Find(x => x.name == name);
             if (p == null) m_Parameters.Add(p = new Parameter { name = name });
+            // A track's volume heard changing (e.g. muted at -80 dB).
+            if (p.value != value) EngineLog.Write("sound", $"volume {name} {value} dB");
             p.value = value;
             return true;
         }

@@ -166,7 +166,7 @@ namespace UnityEngine
                 for (int j = 0; j < all.Count; j++)
                 {
                     if (j == i || body[j] == body[i] || body[j] != null && j < i || !all[i].isTrigger && !all[j].isTrigger) continue;
-                    if (!Overlap(box[i], box[j])) continue;
+                    if (!Overlap(box[i], box[j]) || !Overlap(all[i], all[j])) continue;
                     (Collider, Collider) pair = all[i].id < all[j].id ? (all[i], all[j]) : (all[j], all[i]);
                     if (now.Add(pair) && !touching.Contains(pair)) entered.Add(pair);
                 }
