@@ -69,7 +69,10 @@ namespace Host
             return null;
         }
 
-        /// <summary>A pointer reaches the object unless a CanvasGroup above it blocks raycasts or interaction.</summary>
+        /// <summary>
+        /// A pointer reaches the object unless a CanvasGroup above it blocks raycasts or interaction, or a
+        /// full-screen image drawn after it (an interaction blocker) takes the pointer first.
+        /// </summary>
         private static bool Reachable(GameObject target)
         {
             for (Transform t = target.transform; t != null; t = t.parent)
@@ -78,6 +81,19 @@ namespace Host
                 if (group != null && (!group.interactable || !group.blocksRaycasts))
                 {
                     return false;
+                }
+            }
+            bool drawnAfter = false;
+            foreach (Transform root in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
+            {
+                foreach (Transform node in root.GetComponentsInChildren<Transform>())
+                {
+                    RectTransform rect = node as RectTransform;
+                    if (drawnAfter && rect != null && rect.sizeDelta.x >= Screen.width && rect.sizeDelta.y >= Screen.height && node.GetComponent<Image>() != null)
+                    {
+                        return false;
+                    }
+                    drawnAfter |= node == target.transform;
                 }
             }
             return true;

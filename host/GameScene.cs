@@ -5,7 +5,6 @@
  * clips whose events the flows wait on.
  */
 using System.Reflection;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using static Host.Build;
@@ -108,7 +107,7 @@ namespace Host
             GameObject screen = Ui("LevelCompleteScreen", canvas, false, typeof(Image));
             Label("Title", screen.transform, "Level complete!");
             GameObject slot = Ui("AppleSlot", Ui("Apples", screen.transform).transform, true, typeof(Image));
-            // A taken apple is shown from the start, its picture once dropped.
+            // Initialize shows a taken apple (its slot part); the drop shows its picture.
             GameObject taken = Ui("Apple", slot.transform, false);
             Picture("Icon", taken.transform, "Apple", false);
             AnimationClip drop = Clip("Drop", 0.3f, 0.3f, "OnDropAnimationEnd");

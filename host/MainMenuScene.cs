@@ -27,9 +27,7 @@ namespace Host
             camera.transform.position = new Vector3(0, 0, -10);
             Node("EventSystem").AddComponent<EventSystem>();
 
-            LevelSelectorConfirmScreen confirm = ConfirmScreen();
-            LevelSelector(confirm, CharacterScreen<MountainCharacterScreen>("New character unlocked!"),
-                CharacterScreen<MountainSecretCharacterScreen>("Secret character unlocked!"));
+            LevelSelectorManager selector = LevelSelector(ConfirmScreen());
             Characters();
 
             GameObject gacha = Ui("GachaManager", null);
@@ -40,12 +38,20 @@ namespace Host
             Lives();
             Dropdown(out Button settingsButton);
             Settings(settingsButton);
-            Jigsaw();
-            Tutorials();
+            GameObject jigsaw = Ui("JigsawPictureManager", null);
+            JigsawPictureManager jigsawManager = jigsaw.Add<JigsawPictureManager>("jigsawButton", Button("JigsawButton", jigsaw.transform));
 
-            // The blocker: a full-screen button with no listener, swallowing taps while the menu's events run.
+            // The blocker: a full-screen button with no listener, drawn over the menu and under the screens
+            // that the menu's events open, swallowing taps while those events run.
             GameObject menu = Ui("MainMenuController", null);
-            menu.Add<MainMenuController>("delayBetweenEvents", 0.3f, "interactionBlocker", Button("InteractionBlocker", menu.transform).gameObject);
+            Button blocker = Button("InteractionBlocker", menu.transform);
+            ((RectTransform)blocker.transform).sizeDelta = new Vector2(UnityEngine.Screen.width, UnityEngine.Screen.height);
+            menu.Add<MainMenuController>("delayBetweenEvents", 0.3f, "interactionBlocker", blocker.gameObject);
+
+            selector.Set("mountainCharacterScreen", CharacterScreen<MountainCharacterScreen>("New character unlocked!"));
+            selector.Set("mountainSecretCharacterScreen", CharacterScreen<MountainSecretCharacterScreen>("Secret character unlocked!"));
+            jigsawManager.Set("screen", JigsawScreen());
+            Tutorials();
         }
 
         /// <summary>Clip keys as (time, child path, active) triples.</summary>
@@ -90,7 +96,7 @@ namespace Host
             };
         }
 
-        static void LevelSelector(LevelSelectorConfirmScreen confirm, MountainCharacterScreen characterScreen, MountainSecretCharacterScreen secretScreen)
+        static LevelSelectorManager LevelSelector(LevelSelectorConfirmScreen confirm)
         {
             Transform root = Ui("LevelSelectorManager", null).transform;
             Button coinCounter = Button("CoinCounter", root);
@@ -115,8 +121,6 @@ namespace Host
                 "mountainAppleCounterText", Label("MountainAppleCounterText", root),
                 "mountainJigsawCounterText", Label("MountainJigsawCounterText", root),
                 "mountainsContainer", container,
-                "mountainSecretCharacterScreen", secretScreen,
-                "mountainCharacterScreen", characterScreen,
                 "confirmScreen", confirm,
                 "previousMountainButton", Button("PreviousMountainButton", root),
                 "nextMountainButton", Button("NextMountainButton", root),
@@ -132,6 +136,7 @@ namespace Host
                     element.name = "Level" + element.levelData.levelId;
                 }
             }
+            return manager;
         }
 
         /// <summary>A mountain: its lock (with the apples it needs) and the level template that Setup clones.</summary>
@@ -284,7 +289,7 @@ namespace Host
             return toggle;
         }
 
-        static void Jigsaw()
+        static JigsawPictureScreen JigsawScreen()
         {
             GameObject screen = Ui("JigsawPictureScreen", null, false);
             Screen(screen, "OnExitAnimationEnd", "OnEnterAnimationEnd");
@@ -298,9 +303,7 @@ namespace Host
                 "oddColor", new Color(0.8f, 0.8f, 0.8f, 1), "evenColor", new Color(0.6f, 0.6f, 0.6f, 1),
                 "closeButton", close, "shareButton", share, "screenshootShareSettings", Share(screen.transform, close, share));
             pictureScreen.Setup();
-
-            GameObject manager = Ui("JigsawPictureManager", null);
-            manager.Add<JigsawPictureManager>("screen", pictureScreen, "jigsawButton", Button("JigsawButton", manager.transform));
+            return pictureScreen;
         }
 
         /// <summary>The menu's tutorial blocks: a panel with the message (and OK where the player ends it).</summary>

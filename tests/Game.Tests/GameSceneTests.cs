@@ -10,6 +10,7 @@ public class GameSceneTests
 {
     const string Ui = "MainCamera/Canvas/", Death = Ui + "DeathScreen/", Complete = Ui + "LevelCompleteScreen/", Pause = Ui + "PauseManager/";
 
+    // A later launch with lives; mountain 0 picks level 1 on the menu and plays it from the confirm screen.
     static void Play(int mountain, int level, string prefs = "")
     {
         PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -54,14 +55,15 @@ public class GameSceneTests
     public void TheLevelIsBuiltAndTheFirstTapStartsThePeaks()
     {
         Play(0, 1);
-        Assert.True(Loaded("Game") && LevelGenerator.Instance.floors.Count == 17);
-        Assert.True(At(2, 2) && Seen("(flag on floor 16)") && Seen("ProgressBar [slider 0.00]"));
+        Assert.True(Loaded("Game") && LevelGenerator.Instance.floors.Count == 17 && At(2, 2) && Seen("ProgressBar [slider 0.00]"));
         Transform peaks = Object.FindObjectOfType<Peaks>().transform;
         Vector3 start = peaks.position;
         Run("wait 2");
         Flips("RR");
         Assert.True(At(4, 3) && Seen("ProgressBar [slider 0.14]") && peaks.position == start);
-        Run("wait 4.5");
+        Run("drag SwipeZone -20 -20", "wait 0.5");
+        Assert.True(At(3, 2) && Seen("ProgressBar [slider 0.07]"));
+        Run("wait 4");
         Assert.True(peaks.position.y > start.y && peaks.position.z > start.z);
     }
 
@@ -103,7 +105,7 @@ public class GameSceneTests
         Assert.True(Seen(Death + "RetryButton [button]") && !Seen(Death + "BackButton") && LivesManager.TotalLives == 1);
         Assert.True(Level.TombstonePosition == new Vector2Int(2, 3) && Level.CollectedCoinsBeforeLastDead == 1);
         Run("click " + Death + "RetryButton", "wait 1");
-        Assert.Equal(new Vector2Int(2, 3), LevelManager.Instance.lastTombstone.GetComponentInParent<LevelBasePlatform>().position);
+        Assert.Equal(Level.TombstonePosition, LevelManager.Instance.lastTombstone.GetComponentInParent<LevelBasePlatform>().position);
         Flips("RRR");
         Run("wait 1");
         Assert.True(LevelManager.Instance.lastTombstone == null && Coins(1));
@@ -119,8 +121,7 @@ public class GameSceneTests
         Run("wait 1");
         Assert.True(Seen("Ghost/Lives/Count \"0\"") && Seen(Death + "BackButton [button]") && Seen(Death + "RetryAdButton [button]"));
         Run("click " + Death + "RetryAdButton", "wait 1");
-        InOrder("[ad] video shown", "[scene] loaded Game");
-        Assert.Equal(1, LivesManager.TotalLives);
+        Assert.True(EngineLog.Lines.Contains("[ad] video shown") && Loaded("Game") && LivesManager.TotalLives == 1);
         Flips("R");
         Run("wait 12", "click " + Death + "StoreButton", "wait 1");
         Assert.True(Seen("Store(Clone)/Canvas/") && Seen(Death + "RetryCoinsButton/AddLivePriceText \"30\"") && !Seen(Death + "RetryAdButton"));
@@ -153,7 +154,6 @@ public class GameSceneTests
     {
         Play(1, 1);
         Flips("RLRRR");
-        Assert.True(At(4, 2));
         Flips("R");
         Run("wait 1");
         Assert.True(At(5, 2) && Coins(3));

@@ -135,7 +135,7 @@ public class ServicesTests : IDisposable
     public void ScreensShareAShotOfThemselves()
     {
         const string Store = "Store(Clone)/Canvas/GachaStoreScreen/";
-        Launch(Later, () => LevelsAdministrator.MountainsData[1].Lock = false);
+        Launch(Later, () => LevelsAdministrator.MountainsData[1].Unlock());
         Share("MountainCharacterScreen/");
         Run("click MountainCharacterScreen/CloseButton", "wait 3", "click JigsawPictureManager/JigsawButton", "wait 1");
         Share("JigsawPictureScreen/");
