@@ -87,7 +87,8 @@ public class ServicesTests : IDisposable
     public void FunnelEventsAreSentOnceAndFirebaseStarts()
     {
         Launch();
-        Assert.NotNull(((ToolAnalitycsManager)HyperManager.GetManager<ToolAnalitycsManager>()).FirAnalytics);
+        // Firebase reports ready from a worker thread, in real time.
+        Assert.True(System.Threading.SpinWait.SpinUntil(() => ((ToolAnalitycsManager)HyperManager.GetManager<ToolAnalitycsManager>()).FirAnalytics != null, 5000));
         Moves("LRLLLLUDULRRRRLR");
         Run("wait 4", Level1, "wait 1");
         Moves("RR");
