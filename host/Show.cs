@@ -29,7 +29,9 @@ namespace Host
             {
                 // The platform below, found as the character finds it when a flip ends.
                 LevelBasePlatform below = Physics.Raycast(character.transform.position, Vector3.down, out RaycastHit hit, 1f) ? hit.collider.GetComponent<LevelBasePlatform>() : null;
-                text.AppendLine("character: " + (below != null ? "floor " + below.position.y + ", platform " + below.position.x : "in the air")
+                // After a fall the tombstone stands between them: the place where it fell is the last one reached.
+                Vector2Int? place = below != null ? below.position : LevelManager.Instance.LevelFail ? character.PositionInLevel : null;
+                text.AppendLine("character: " + (place != null ? "floor " + place.Value.y + ", platform " + place.Value.x : "in the air")
                     + " (flag on floor " + LevelManager.Instance.LevelData.endFloorIndex + ")");
             }
             return text.ToString();
