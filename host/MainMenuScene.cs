@@ -296,7 +296,8 @@ namespace Host
             Transform pieces = Ui("Jigsaws", screen.transform).transform;
             GameObject piece = Ui("Jigsaw", pieces, true, typeof(Image));
             // A piece covers its part of the picture; "Off" takes it away.
-            piece.AddComponent<Animator>().On("Off", Clip("Off", 0.3f).Keys(0.3f, "", false));
+            piece.AddComponent<Animator>().On("Off", Clip("Off", 0.3f).Keys(0.3f, "", false))
+                .AddState("Layer1", Clip("Revealed", 0f).Keys(0f, "", false));
             Button close = Button("CloseButton", screen.transform), share = Button("ShareButton", screen.transform);
             JigsawPictureScreen pictureScreen = screen.Add<JigsawPictureScreen>("widthCount", 8, "jigsawsRoot", pieces,
                 "defaultJigsaw", piece.AddComponent<JigsawPictureElement>(),

@@ -157,7 +157,7 @@ public class MainMenuTests : IDisposable
     [Fact]
     public void DropdownGachaSettingsAndJigsawButton()
     {
-        Launch(Done + ", \"CoinCount\": 250, \"MusicMute\": 1");
+        Launch(Done + ", \"CoinCount\": 250, \"MusicMute\": 1, \"JigsawState_M1_P7\": 0");
         Assert.True(Seen("GachaManager/GachaButton [button]"));
         Run("click MainMenuDropdown/MenuButton", "click MainMenuDropdown/Menu/LivesButton", "wait 0.5");
         Assert.True(Seen(Store + "ScreenNameText \"Lives\""));
@@ -175,7 +175,8 @@ public class MainMenuTests : IDisposable
         Run("click " + Set + "CloseButton", "click MainMenuDropdown/Menu/CloseButton", "wait 0.5");
         Assert.False(Seen("SettingsScreen") || Seen("MainMenuDropdown/Menu/"));
         Run("click JigsawPictureManager/JigsawButton", "wait 0.5");
-        Assert.True(Seen("JigsawPictureScreen/CloseButton"));
+        // The piece revealed on an earlier visit shows uncovered.
+        Assert.True(Seen("JigsawPictureScreen/CloseButton") && Find<JigsawPictureScreen>().GetComponentsInChildren<JigsawPictureElement>(true).Count(p => !p.gameObject.activeSelf) == 1);
     }
 
     [Fact]

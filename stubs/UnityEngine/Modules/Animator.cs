@@ -71,7 +71,13 @@ namespace UnityEngine
 
         public bool GetBool(string name) => m_Bools.TryGetValue(name, out bool value) && value;
 
-        public void SetLayerWeight(int layerIndex, float weight) { }   // layers only blend poses
+        // A layer's pose is the host's state named "Layer<n>": its keys hold while the layer weighs in, and are undone below half.
+        public void SetLayerWeight(int layerIndex, float weight)
+        {
+            State pose = m_States.Find(s => s.name == "Layer" + layerIndex);
+            if (pose?.clip == null) return;
+            foreach (AnimationKey k in pose.clip.keys) Apply(weight >= 0.5f ? k : new AnimationKey(k.time, k.path, k.property, !k.value));
+        }
 
         public void Play(string stateName) => Play(stateName, -1, 0f);
 
