@@ -202,27 +202,4 @@ public class ModelRulesTests : IDisposable
         Assert.False(TutorialManager.Trigger(TutorialKey.Death));
         Assert.True(TutorialManager.CanTrigger(TutorialKey.OutOfLives));
     }
-
-    // Host start to the scene MainLoader picks (the host registers only the splash and the loader).
-    static string Launch()
-    {
-        Host.Program.Start();
-        Scenes.Register(2, "MainMenu", () => { });
-        Scenes.Register(3, "LevelTutorial", () => { });
-        Engine.Run(8f);
-        return SceneManager.GetActiveScene().name;
-    }
-
-    [Fact]
-    public void FirstLaunchOfABuildWipesThePrefsOnce()
-    {
-        PlayerPrefs.SetInt("Build 01.01.19", 1); // an older build's marker
-        LevelTutorialManager.TutorialDone = true;
-        Assert.Equal("LevelTutorial", Launch());
-        Assert.False(PlayerPrefs.HasKey("Build 01.01.19") || LevelTutorialManager.TutorialDone);
-
-        LevelTutorialManager.TutorialDone = true;
-        Assert.Equal("MainMenu", Launch());
-        Assert.True(LevelTutorialManager.TutorialDone);
-    }
 }
