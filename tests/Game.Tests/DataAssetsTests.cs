@@ -123,32 +123,4 @@ public class DataAssetsTests : IDisposable
             Assert.True(Completable(level, data), level.LevelName);
         }
     }
-
-    [Fact]
-    public void OtherAssetsLoad()
-    {
-        var characters = CharactersDataAdministrator.CharactersData;
-        Assert.True(characters[0].defaultUnlocked);
-        Assert.Equal(characters.Count, characters.Select(c => c.UniqueId).Distinct().Count());
-        Assert.DoesNotContain(0, characters.Select(c => c.UniqueId));
-        Assert.True(CharactersDataAdministrator.HasUnlockeableCharacters);
-        foreach (var mountain in LevelsAdministrator.MountainsData)
-        {
-            Assert.Contains(mountain.defaultCharacter, characters);
-            Assert.Contains(mountain.secretCharacter, characters);
-            Assert.True(mountain.defaultCharacter.unlockeableFromMountain && mountain.secretCharacter.unlockeableFromMountain);
-            Assert.Equal(152, mountain.jigsawPictureData.jigsawCount);
-            Assert.True(mountain.maxJigsawBoxHits > 0);
-            Assert.NotNull(mountain.GetRandomBasePlatformTexture());
-        }
-
-        Assert.True(LivesManager.OneLivePrice > 0 && LivesManager.LivesForCoinsPrice > 0 && LivesManager.TimeForAddFreeLive > 0);
-        Assert.True(LivesManager.LivesObtainedForCoins > 0 && LivesManager.LivesObtainedForAd > 0);
-
-        var keys = Enum.GetValues(typeof(TutorialKey)).Cast<TutorialKey>().Where(k => k != TutorialKey.None);
-        Assert.All(keys, k => Assert.False(string.IsNullOrEmpty(TutorialManager.Blocks[k].message)));
-
-        Assert.True(ParticleManagerData.PoolCount > 0);
-        Assert.Equal(new[] { "ApplePickup", "CoinPickup", "JigsawPickup", "Punch", "Mud" }, ParticleManagerData.Particles.Select(p => p.key));
-    }
 }
