@@ -73,11 +73,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) => Set(key, value);
         public static bool HasKey(string key) => Data.ContainsKey(key);
 
-        public static void DeleteKey(string key)
-        {
-            if (Data.Remove(key)) Write();
-        }
-
         public static void DeleteAll()
         {
             Data.Clear();

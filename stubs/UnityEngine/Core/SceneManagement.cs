@@ -15,7 +15,6 @@ namespace UnityEngine.SceneManagement
 
         public string name => data?.name;
         public int buildIndex => data?.buildIndex ?? -1;
-        public GameObject[] GetRootGameObjects() => data == null ? new GameObject[0] : data.roots.ToArray();
     }
 
     public static class SceneManager
@@ -26,7 +25,6 @@ namespace UnityEngine.SceneManagement
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
-        public static int sceneCount => Engine.loaded.Count;
         public static Scene GetActiveScene() => new Scene(Engine.active);
         public static Scene GetSceneAt(int index) => new Scene(Engine.loaded[index]);
 

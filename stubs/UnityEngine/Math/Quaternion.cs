@@ -103,12 +103,6 @@ namespace UnityEngine
             this = normalized;
         }
 
-        public static float Angle(Quaternion a, Quaternion b)
-        {
-            float d = MathF.Min(MathF.Abs(Dot(a, b)), 1f);
-            return d > 0.999999f ? 0f : MathF.Acos(d) * 2f * Mathf.Rad2Deg;
-        }
-
         // t clamped to [0, 1]; takes the shorter way round, then normalizes.
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {
@@ -116,24 +110,6 @@ namespace UnityEngine
             float s = Dot(a, b) < 0f ? -t : t;
             float r = 1f - t;
             return new Quaternion(a.x * r + b.x * s, a.y * r + b.y * s, a.z * r + b.z * s, a.w * r + b.w * s).normalized;
-        }
-
-        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            float d = Dot(a, b);
-            float sign = 1f;
-            if (d < 0f)
-            {
-                d = -d;
-                sign = -1f;
-            }
-            if (d > 0.9995f) return Lerp(a, b, t);
-            float theta = MathF.Acos(d);
-            float sinTheta = MathF.Sin(theta);
-            float ra = MathF.Sin((1f - t) * theta) / sinTheta;
-            float rb = sign * MathF.Sin(t * theta) / sinTheta;
-            return new Quaternion(a.x * ra + b.x * rb, a.y * ra + b.y * rb, a.z * ra + b.z * rb, a.w * ra + b.w * rb);
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)

@@ -1,14 +1,9 @@
-// Stand-in for UnityEngine.Random: one shared, seedable generator.
+// Stand-in for UnityEngine.Random: one shared generator.
 namespace UnityEngine
 {
     public static class Random
     {
-        static System.Random rng = new System.Random();
-
-        public static void InitState(int seed)
-        {
-            rng = new System.Random(seed);
-        }
+        static readonly System.Random rng = new System.Random();
 
         // 0..1, both included (2^24 + 1 steps).
         public static float value => rng.Next(0x1000001) / 16777216f;

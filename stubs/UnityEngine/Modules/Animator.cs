@@ -28,9 +28,6 @@ namespace UnityEngine
 
         public float speed { get; set; } = 1f;
 
-        // Stand-in: the state now playing (null when idle), for the host and tests.
-        public string CurrentState => m_Current?.name;
-
         public RuntimeAnimatorController runtimeAnimatorController
         {
             get

@@ -8,8 +8,6 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
         public float aspect = 9f / 16f;
         public RenderTexture targetTexture;
 
