@@ -98,11 +98,6 @@ namespace UnityEngine
             }
         }
 
-        public void Normalize()
-        {
-            this = normalized;
-        }
-
         // t clamped to [0, 1]; takes the shorter way round, then normalizes.
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {

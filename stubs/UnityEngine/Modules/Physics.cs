@@ -57,24 +57,6 @@ namespace UnityEngine
         internal override Bounds LocalBox => new Bounds(center, size);
     }
 
-    public class SphereCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f;
-
-        internal override Bounds LocalBox => new Bounds(center, Vector3.one * (2f * radius));
-
-        internal override bool LocalHit(Vector3 origin, Vector3 direction, out float t, out Vector3 normal)
-        {
-            Vector3 m = origin - center;
-            float a = Vector3.Dot(direction, direction), b = Vector3.Dot(m, direction), c = Vector3.Dot(m, m) - radius * radius;
-            float disc = b * b - a * c;
-            t = a > 0f && disc >= 0f ? (-b - MathF.Sqrt(disc)) / a : -1f;
-            normal = (m + direction * t).normalized;
-            return c >= 0f && t >= 0f;
-        }
-    }
-
     // Ray hits and triggers use the capsule's bounding box.
     public class CapsuleCollider : Collider
     {

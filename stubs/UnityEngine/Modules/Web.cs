@@ -122,7 +122,7 @@ namespace UnityEngine.Networking
         public UnityWebRequest webRequest { get; internal set; }
     }
 
-    public class UnityWebRequest : IDisposable
+    public class UnityWebRequest
     {
         readonly HttpMethod method;
         readonly HttpContent content;
@@ -164,7 +164,5 @@ namespace UnityEngine.Networking
             Web.Watch(operation);
             return operation;
         }
-
-        public void Dispose() { }
     }
 }
