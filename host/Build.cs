@@ -30,6 +30,13 @@ namespace Host
             return node;
         }
 
+        /// <summary>Sized to the screen: a UI node that covers what is drawn before it and takes the pointer.</summary>
+        public static GameObject FullScreen(GameObject node)
+        {
+            ((RectTransform)node.transform).sizeDelta = new Vector2(Screen.width, Screen.height);
+            return node;
+        }
+
         /// <summary>Adds a component and sets its inspector fields, given as name, value pairs.</summary>
         public static T Add<T>(this GameObject target, params object[] fields) where T : Component
         {

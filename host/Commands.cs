@@ -71,7 +71,8 @@ namespace Host
 
         /// <summary>
         /// A pointer reaches the object unless a CanvasGroup above it blocks raycasts or interaction, or a
-        /// full-screen image drawn after it (an interaction blocker) takes the pointer first.
+        /// full-screen image drawn after it (an interaction blocker) takes the pointer first. Canvases draw
+        /// in the order of their sortingOrder, then of the hierarchy.
         /// </summary>
         private static bool Reachable(GameObject target)
         {
@@ -84,17 +85,15 @@ namespace Host
                 }
             }
             bool drawnAfter = false;
-            foreach (Transform root in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null))
+            foreach (Transform node in Object.FindObjectsOfType<Transform>().Where(t => t.parent == null)
+                .SelectMany(root => root.GetComponentsInChildren<Transform>()).OrderBy(node => node.GetComponentInParent<Canvas>()?.sortingOrder ?? 0))
             {
-                foreach (Transform node in root.GetComponentsInChildren<Transform>())
+                RectTransform rect = node as RectTransform;
+                if (drawnAfter && rect != null && rect.sizeDelta.x >= Screen.width && rect.sizeDelta.y >= Screen.height && node.GetComponent<Image>() != null)
                 {
-                    RectTransform rect = node as RectTransform;
-                    if (drawnAfter && rect != null && rect.sizeDelta.x >= Screen.width && rect.sizeDelta.y >= Screen.height && node.GetComponent<Image>() != null)
-                    {
-                        return false;
-                    }
-                    drawnAfter |= node == target.transform;
+                    return false;
                 }
+                drawnAfter |= node == target.transform;
             }
             return true;
         }
@@ -120,7 +119,7 @@ namespace Host
 
         private static void Hold(GameObject target, float seconds)
         {
-            if (target == null)
+            if (target == null || !Reachable(target))
             {
                 return;
             }
@@ -139,7 +138,7 @@ namespace Host
 
         private static void Drag(GameObject target, Vector2 delta)
         {
-            if (target == null)
+            if (target == null || !Reachable(target))
             {
                 return;
             }

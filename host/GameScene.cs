@@ -2,7 +2,8 @@
  * Scene 4, "Game": a mountain level. What every level scene holds (Level), plus the level GUI (coin
  * counter, jigsaw icon, progress bar), the death screen, the level complete screen, the pause screen,
  * the level's tutorial blocks and the rising peaks below the spawn floor. Each animator gets the
- * clips whose events the flows wait on.
+ * clips whose events the flows wait on. The three screens cover the level and take the pointer, as their
+ * Unity canvases do.
  */
 using System.Reflection;
 using UnityEngine;
@@ -36,7 +37,7 @@ namespace Host
                 "phoneTapAnimator", Hint("TapHint", canvas, "Tap to flip", false).GetComponent<Animator>());
 
             GameObject pause = Ui("PauseManager", canvas);
-            GameObject pauseScreen = Ui("PauseScreen", pause.transform, false, typeof(Image));
+            GameObject pauseScreen = FullScreen(Ui("PauseScreen", pause.transform, false, typeof(Image)));
             Label("Title", pauseScreen.transform, "Paused");
             pause.Add<PauseManager>(
                 "pauseButton", Button("PauseButton", pause.transform),
@@ -73,7 +74,7 @@ namespace Host
         /// <summary>The death screen: the ghost counts a life down, then the buttons its flow shows.</summary>
         static DeathScreen DeathScreen(Transform canvas)
         {
-            GameObject screen = Ui("DeathScreen", canvas, false, typeof(CanvasGroup));
+            GameObject screen = FullScreen(Ui("DeathScreen", canvas, false, typeof(CanvasGroup), typeof(Image)));
             Label("Title", screen.transform, "You fell!");
             GameObject ghost = Picture("Ghost", screen.transform, "Ghost", false);
             GameObject lives = Ui("Lives", ghost.transform);
@@ -104,9 +105,9 @@ namespace Host
         /// <summary>The level complete screen: it appears, drops the apple slots one by one, then the gold apple and jigsaw piece.</summary>
         static GameObject CompleteScreen(Transform canvas)
         {
-            GameObject screen = Ui("LevelCompleteScreen", canvas, false, typeof(Image));
+            GameObject screen = FullScreen(Ui("LevelCompleteScreen", canvas, false, typeof(Image)));
             Label("Title", screen.transform, "Level complete!");
-            GameObject slot = Ui("AppleSlot", Ui("Apples", screen.transform).transform, true, typeof(Image));
+            GameObject slot = Picture("AppleSlot", Ui("Apples", screen.transform).transform, "AppleSlot");
             // Initialize shows a taken apple (its slot part); the drop shows its picture.
             GameObject taken = Ui("Apple", slot.transform, false);
             Picture("Icon", taken.transform, "Apple", false);

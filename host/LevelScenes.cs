@@ -100,7 +100,17 @@ namespace Host
                     .AddState("Show", Clip("Show", 0.2f), "Show").AddState("Hide", Clip("Hide", 0.2f), "Hide");
             }
             mud.Add<MudEffect>("content", mudContent, "particles", drops);
+            TutorialController();
             return canvas;
+        }
+
+        /// <summary>
+        /// The scene's TutorialManagerController, whose destruction with the scene clears the Triggered flags.
+        /// It comes after the tutorial blocks, which unhook from the manager as they are destroyed.
+        /// </summary>
+        public static void TutorialController()
+        {
+            Node("TutorialManagerController").AddComponent<TutorialManagerController>();
         }
 
         /// <summary>The character: its collider and kinematic body, flip animator, every CharacterBase part and its model.</summary>

@@ -45,13 +45,14 @@ namespace Host
             // that the menu's events open, swallowing taps while those events run.
             GameObject menu = Ui("MainMenuController", null);
             Button blocker = Button("InteractionBlocker", menu.transform);
-            ((RectTransform)blocker.transform).sizeDelta = new Vector2(UnityEngine.Screen.width, UnityEngine.Screen.height);
+            FullScreen(blocker.gameObject);
             menu.Add<MainMenuController>("delayBetweenEvents", 0.3f, "interactionBlocker", blocker.gameObject);
 
             selector.Set("mountainCharacterScreen", CharacterScreen<MountainCharacterScreen>("New character unlocked!"));
             selector.Set("mountainSecretCharacterScreen", CharacterScreen<MountainSecretCharacterScreen>("Secret character unlocked!"));
             jigsawManager.Set("screen", JigsawScreen());
             Tutorials();
+            LevelScenes.TutorialController();
         }
 
         /// <summary>Clip keys as (time, child path, active) triples.</summary>
@@ -294,7 +295,7 @@ namespace Host
             GameObject screen = Ui("JigsawPictureScreen", null, false);
             Screen(screen, "OnExitAnimationEnd", "OnEnterAnimationEnd");
             Transform pieces = Ui("Jigsaws", screen.transform).transform;
-            GameObject piece = Ui("Jigsaw", pieces, true, typeof(Image));
+            GameObject piece = Icon("Jigsaw", pieces).gameObject;
             // A piece covers its part of the picture; "Off" takes it away.
             piece.AddComponent<Animator>().On("Off", Clip("Off", 0.3f).Keys(0.3f, "", false))
                 .AddState("Layer1", Clip("Revealed", 0f).Keys(0f, "", false));

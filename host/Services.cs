@@ -42,6 +42,8 @@ namespace Host
             ToolIAPManager toolIap = iap.Add<ToolIAPManager>("_iapProducts", products);
 
             GameObject popups = Ui("Popups", root.transform, true, typeof(Canvas));
+            // Drawn over the scenes' canvases.
+            popups.GetComponent<Canvas>().sortingOrder = 10;
             PopupNavigationController popUpManager = popups.Add<PopupNavigationController>(
                 "_cachedPopups", new System.Collections.Generic.List<NavigationItem> { ConfirmationPopup("AppExitPopup", popups.transform, "Exit", "Do you want to leave the game?") });
 
@@ -77,7 +79,10 @@ namespace Host
         public static ConfirmationPopup ConfirmationPopup(string name, Transform parent, string title, string message)
         {
             GameObject popup = Ui(name, parent, false, typeof(CanvasGroup));
-            popup.AddComponent<Animator>()
+            // On unscaled time, so that it opens and closes over a paused level too.
+            Animator animator = popup.AddComponent<Animator>();
+            animator.updateMode = AnimatorUpdateMode.UnscaledTime;
+            animator
                 .AddState("open", Clip("Open", 0.25f), null, false, typeof(NavItemOpenLink))
                 .AddState("close", Clip("Close", 0.25f), null, false, typeof(NavItemCloseLink));
             return popup.Add<ConfirmationPopup>(

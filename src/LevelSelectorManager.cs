@@ -232,12 +232,12 @@ public class LevelSelectorManager : Singleton<LevelSelectorManager> {
 	/// </summary>
 	private void ChangeMountainSelection(LevelSelectorMountain mountain, Action onAnimationFinish = null) {
 		Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
-		selectNode.anchoredPosition = selectionNodes[CurrentMountainIndex].anchoredPosition;
 		SetMountainSelectionButtonsInteraction(false);
 
 		nextPlayableLevelIndicator.Hide();
 		CurrentMountain.StartExitAnimation();
 		CurrentMountain = mountain;
+		selectNode.anchoredPosition = selectionNodes[CurrentMountainIndex].anchoredPosition;
 		mountains[CurrentMountainIndex].StartEnterAnimation(() => {
 			UpdateMountainInformation();
 			SetMountainSelectionButtonsInteraction(true);

@@ -45,6 +45,7 @@ public class MusicManager : MonoBehaviour
 
     public void PlayLevelMusic()
     {
+        StopLevelMusic();
         ResetToDefaultSnapshot();
 
         levelMusicRoutine = StartCoroutine(PlayLevelMusicRoutine());

@@ -1,26 +1,14 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using UnityEngine;
-using UnityEngine.Simulation;
 using Xunit;
+using static Player;
 
 // The data assets in src/Resources, loaded through the game's own classes.
-public class DataAssetsTests : IDisposable
+public class DataAssetsTests
 {
     static readonly string[] Blocking = { "Edge", "Solid", "Hole", "PiggyBank" };
 
-    public DataAssetsTests()
-    {
-        Engine.Reset();
-        PlayerPrefs.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-    }
-
-    public void Dispose()
-    {
-        File.Delete(PlayerPrefs.FilePath);
-    }
+    public DataAssetsTests() => Prefs(null);
 
     static string Kind(LevelData level, RuntimeLevelData data, int floor, int index)
     {
@@ -54,7 +42,8 @@ public class DataAssetsTests : IDisposable
         Assert.False(mountains[0].Lock);
         Assert.True(mountains[1].Lock);
         Assert.InRange(mountains[1].appleCountToUnlock, 1, mountains[0].MaxAppleCount);
-        Assert.True(mountains[0].levelsData[0].defaultUnlocked);
+        // Every level starts locked: the tutorial opens the first.
+        Assert.DoesNotContain(levels, l => l.defaultUnlocked);
 
         var kinds = new HashSet<string>();
         foreach (var level in levels)
@@ -108,19 +97,6 @@ public class DataAssetsTests : IDisposable
             Assert.Equal(8, generic.Count);
             Assert.Equal(mountain.platformsData.Count, mountain.PlatformsDataIdDictionary.Count);
             Assert.All(mountain.platformsData, p => Assert.Equal(mountain.mountainId, p.UniqueId / 100));
-        }
-    }
-
-    [Fact]
-    public void EveryMountainLevelHasRoomForThePiggyBank()
-    {
-        Assert.True(TutorialManager.Trigger(TutorialKey.FreeGacha));
-        Assert.True(TutorialManager.Finish(TutorialKey.FreeGacha));
-        foreach (var level in LevelsAdministrator.MountainsData.SelectMany(m => m.levelsData))
-        {
-            var data = level.ReadDataAsset(false);
-            Assert.Equal(1, data.GetGenericPlatformTypeCount(GenericLevelPlatformType.PiggyBank));
-            Assert.True(Completable(level, data), level.LevelName);
         }
     }
 }

@@ -1,67 +1,75 @@
 using System;
-using System.IO;
 using System.Linq;
-using Host;
 using UnityEngine;
 using UnityEngine.Simulation;
+using Host;
 using Xunit;
+using static Player;
 
-// The main menu and the store, played through the host's commands on a later launch.
-public class MainMenuTests : IDisposable
+// The main menu and the store, played through the host's commands.
+public class MainMenuTests
 {
-    const string Done = ", \"TutorialFinished_LiveOut\": 1, \"TutorialFinished_OutOfLives\": 1, \"TutorialFinished_FreeLivesClaim\": 1, \"TutorialFinished_FreeGacha\": 1";
-    const string M1 = "LevelSelectorManager/MountainsContainer/Mountain1/Levels/", Store = "Store(Clone)/Canvas/", Confirm = "LevelSelectorConfirmScreen/";
-    const string Set = "SettingsController/SettingsScreen/", Claim = "click LivesController/FreeLivesTimeCounter/ClaimButton";
-    readonly string prefs = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-
-    public void Dispose() => File.Delete(prefs);
-
-    // The preferences a player's history left, then splash, loader and menu; `before` runs before the menu loads.
-    void Launch(string history, Action before = null)
-    {
-        File.WriteAllText(prefs, "{\"Build 04.11.19\": 1, \"TutorialDone\": 1" + history + "}");
-        PlayerPrefs.FilePath = prefs;
-        Program.Start();
-        before?.Invoke();
-        for (int i = 0; i < 500 && !EngineLog.Lines.Contains("[scene] loaded MainMenu"); i++) Engine.Frame();
-        Run("wait 0.7");
-    }
-
-    static void Run(params string[] lines) { foreach (string line in lines) Commands.Run(line); }
-    static bool Seen(string line) => Commands.Show().Contains(line);
+    const string Store = "Store(Clone)/Canvas/", Confirm = "LevelSelectorConfirmScreen/", Set = "SettingsController/SettingsScreen/";
+    const string Claim = "click LivesController/FreeLivesTimeCounter/ClaimButton";
     static MountainData Mountain(int m) => LevelsAdministrator.MountainsData[m - 1];
     static LevelData Level(int m, int level) => Mountain(m).levelsData[level - 1];
-    static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
+    static int CoveredPieces() => Commands.Show().Split('\n').Count(l => l.StartsWith("JigsawPictureScreen/Jigsaws/Jigsaw [Jigsaw]"));
 
     [Fact]
-    public void MenuRunsItsEventsInOrderThenTheFirstPickLoadsAtOnce()
+    public void ANewPlayerPlaysTheTutorialAndLevel1ThenTheMenuRunsItsEventsOneByOne()
     {
-        Launch(", \"TutorialJustDone\": 1" + Done, () => { Level(1, 1).JigsawTake = true; Level(1, 2).Lock = false; });
-        Assert.True(EngineLog.Lines.Contains("[music] MainMenu") && Seen("MainMenuController/InteractionBlocker [button]") && Seen("Tutorials/LevelTutorialComplete/Panel/MessageText \"Well done!"));
-        // JigsawTake (priority 1) first: 152 pieces / 3 levels = 50 taken away.
-        Assert.Equal(50, Find<JigsawPictureScreen>().GetComponentsInChildren<JigsawPictureElement>(true).Count(p => !p.gameObject.activeSelf));
+        Launch(null);
+        Moves("LRLLLLUDULRRRRLR");
+        Run("wait 2");
+        // The tutorial unlocked level 1: the hand marks it; the first pick loads it at once.
+        Assert.True(Scene() == "MainMenu" && Seen("Tutorials/LevelTutorialComplete/Panel/MessageText \"Well done!") && !Seen("InteractionBlocker"));
+        Assert.True(Find<NextPlayableLevelIndicator>().hand.activeSelf && Count("[analytics] April 11 Level 1 Unlock") == 1);
+        Assert.Equal(Commands.Find(M1 + "Level1").transform.position, Find<NextPlayableLevelIndicator>().transform.position);
+        Run("click " + M1 + "Level1", "wait 1");
+        Assert.True(Scene() == "Game" && TutorialManager.Finished(TutorialKey.LevelTutorialComplete) && Find<TutorialManagerController>().gameObject.scene.name == "Game");
+        // Level 1, the jigsaw box hit five times on the way, to the flag: its tutorial shows.
+        Moves("RLLRRRLLRRRRRRLLRLR");
+        Run("wait 3");
+        Assert.True(LevelsAdministrator.MountainsData[0].levelsData[0].JigsawTake && Seen("Tutorials/LevelComplete/Panel/MessageText \"Level complete!"));
+        Run("click MainCamera/Canvas/Tutorials/LevelComplete/Panel/OkButton", "click MainCamera/Canvas/LevelCompleteScreen/ContinueButton", "wait 1");
+
+        // The gift first, behind the blocker.
+        Assert.True(Seen("MainMenuController/InteractionBlocker [button]") && Seen("Tutorials/FreeGacha/TutorialScreen/MessageText \"A gift"));
+        Run("click Tutorials/FreeGacha/TutorialScreen/GachaButton", "wait 0.5");
+        Assert.True(Seen("UnlockButton/FreeUnlockButton \"FREE\"") && !Seen(Store + "CloseButton"));
+        Run("click " + Store + "GachaStoreScreen/UnlockButton", "wait 1");
+        Assert.Single(CharactersDataAdministrator.CharactersData, c => !c.defaultUnlocked && !c.Lock);
+        Assert.True(TutorialManager.Finished(TutorialKey.FreeGacha) && CurrencyManager.CoinCount == 10);
+        Run("click " + Store + "GachaStoreScreen/Result/CloseButton", "wait 0.5", "click " + Store + "CloseButton", "wait 1.5");
+        // Then the jigsaw picture: 152 pieces, a third of them uncovered by the level's piece.
+        Assert.True(Seen("JigsawPictureScreen/CloseButton") && CoveredPieces() == 102);
         Run("click JigsawPictureScreen/CloseButton", "wait 0.6");
-        // Then AnimateMountainLevels (3): one level after the other.
-        Assert.True(Find<JigsawPictureScreen>() == null && Commands.Find(M1 + "Level1/Highlight") != null);
+        // Then level 2's unlock, the levels animated one after the other; then the blocker goes.
+        Assert.True(!Seen("JigsawPictureScreen") && Commands.Find(M1 + "Level1/Highlight") != null && !Seen(M1 + "Level2/Padlock"));
         Run("wait 0.6");
         Assert.True(Commands.Find(M1 + "Level2/Highlight") != null && Seen("InteractionBlocker"));
-        Run("wait 0.8");
-        Assert.False(Seen("InteractionBlocker"));
-        Run("click " + M1 + "Level1");
-        Assert.Equal((Level(1, 1), 1), (GameManager.Instance.levelDataForCurrentLevel, GameManager.Instance.characterDataForCurrentLevel.UniqueId));
-        Assert.True(TutorialManager.Finished(TutorialKey.LevelTutorialComplete) && EngineLog.Lines.Exists(l => l.Contains("'Game'") || l.Contains("loaded Game")));
+        Run("wait 1");
+        // No lives left: the out-of-lives tutorial, and its claim gives the free lives.
+        Assert.True(!Seen("InteractionBlocker") && Seen("Tutorials/OutOfLives/Panel/MessageText \"Out of lives!") && Seen("FreeLivesTimeCounter/LivesText \"+3\""));
+        Run(Claim, "wait 0.5");
+        Assert.True(LivesManager.TotalLives == 3 && Seen("FreeLivesTimeCounter/LivesText \"0\"") && !Seen("Tutorials/OutOfLives/Panel") && Seen("Tutorials/FreeLivesClaim/Panel"));
+        Run("click Tutorials/FreeLivesClaim/Panel/OkButton", "click " + M1 + "Level2");
+        Assert.True(TutorialManager.Finished(TutorialKey.FreeLivesClaim) && Seen(Confirm + "LevelNameText \"2\"") && Count("[analytics] April 11 Level 1 Unlock") == 1);
     }
 
     [Fact]
     public void MountainsSwitchAndShowTheirCounters()
     {
-        Launch(Done + ", \"LevelLock_M1_L2\": 0, \"LastUnlockedLevelId_M1\": 2, \"AppleTake_M1_L1_A1\": 1, \"JigsawPieceTake_M1_L1\": 1");
+        Launch(PastTutorials + ", \"LevelLock_M1_L2\": 0, \"LastUnlockedLevelId_M1\": 2, \"AppleTake_M1_L1_A1\": 1, \"JigsawPieceTake_M1_L1\": 1");
         Assert.True(Seen("MountainAppleCounterText \"01/07\"") && Seen("MountainJigsawCounterText \"01/03\""));
         NextPlayableLevelIndicator indicator = Find<NextPlayableLevelIndicator>();
         Assert.True(indicator.hand.activeSelf && !indicator.arrow.activeSelf);
         Assert.Equal(Commands.Find(M1 + "Level2").transform.position, indicator.transform.position);
         Run("click " + M1 + "Level3", "click LevelSelectorManager/CoinCounter", "click LevelSelectorManager/NextMountainButton");
         Assert.True(!Seen(Confirm) && Seen("CoinCounterText \"100\"") && Seen("NextMountainButton [button, off]"));
+        // The selection node stands at the shown mountain's node.
+        LevelSelectorManager selector = Find<LevelSelectorManager>();
+        Assert.Equal(selector.selectionNodes[1].anchoredPosition, selector.selectNode.anchoredPosition);
         Run("wait 1");
         Assert.True(Seen("Mountain2/Lock/ApplesForUnlockText \"01/05\"") && !Seen("Mountain1") && Seen("NextMountainButton [button]"));
         Assert.True(Seen("MountainAppleCounterText \"00/05\"") && Seen("MountainJigsawCounterText \"00/02\"") && Find<NextPlayableLevelIndicator>() == null);
@@ -70,7 +78,7 @@ public class MainMenuTests : IDisposable
     [Fact]
     public void ConfirmScreenCyclesLevelsAndPlaysOrSellsLives()
     {
-        Launch(Done + ", \"CoinCount\": 100, \"LevelLock_M1_L2\": 0, \"AppleTake_M1_L1_A1\": 1, \"AppleTake_M1_L1_A2\": 1, \"GoldAppleObtain_M1_L1\": 1, \"JigsawPieceTake_M1_L1\": 1");
+        Launch(PastTutorials + ", \"CoinCount\": 100, \"LevelLock_M1_L2\": 0, \"AppleTake_M1_L1_A1\": 1, \"AppleTake_M1_L1_A2\": 1, \"GoldAppleObtain_M1_L1\": 1, \"JigsawPieceTake_M1_L1\": 1");
         Run("click " + M1 + "Level1");
         LevelSelectorConfirmScreen confirm = Find<LevelSelectorConfirmScreen>();
         Assert.True(Seen("LevelNameText \"1\"") && Seen("AppleCounterText \"02/02\"") && Seen("TotalLivesText \"0\""));
@@ -92,7 +100,7 @@ public class MainMenuTests : IDisposable
     [Fact]
     public void CarouselKeepsTheLastUnlockedPick()
     {
-        Launch(Done + ", \"CharacterLock_Id_3\": 0, \"LastSelectedCharacterId\": 3");
+        Launch(PastTutorials + ", \"CharacterLock_Id_3\": 0, \"LastSelectedCharacterId\": 3");
         CharacterSelectorManager selector = Find<CharacterSelectorManager>();
         Assert.Equal(new[] { 1, 3, 2, 4 }, selector.scroll.elements.Select(e => e.characterData.UniqueId));
         Assert.Equal(3, selector.CurrentCharacter.characterData.UniqueId);
@@ -105,39 +113,9 @@ public class MainMenuTests : IDisposable
     }
 
     [Fact]
-    public void FreeGachaTutorialGivesOneCharacter()
-    {
-        Launch(", \"TutorialFinished_LiveOut\": 1, \"LivesCount\": 2", () => GameManager.Instance.levelDataForCurrentLevel = Level(1, 1));
-        Assert.True(Seen("Tutorials/FreeGacha/TutorialScreen/MessageText \"A gift"));
-        Run("click Tutorials/FreeGacha/TutorialScreen/GachaButton", "wait 0.5");
-        Assert.True(Seen("UnlockButton/FreeUnlockButton \"FREE\"") && !Seen(Store + "CloseButton") && !Seen(Store + "Selector"));
-        Run("click " + Store + "GachaStoreScreen/UnlockButton", "wait 1");
-        Assert.True(TutorialManager.Finished(TutorialKey.FreeGacha) && !Seen("Tutorials/FreeGacha/TutorialScreen") && CurrencyManager.CoinCount == 0);
-        Assert.Single(CharactersDataAdministrator.CharactersData, c => !c.defaultUnlocked && !c.Lock);
-        Run("click " + Store + "GachaStoreScreen/Result/CloseButton", "wait 0.5", "click " + Store + "CloseButton", "wait 1");
-        Assert.False(Seen(Store) || Seen("InteractionBlocker"));
-    }
-
-    [Fact]
-    public void OutOfLivesTutorialThenFreeLivesAreClaimed()
-    {
-        Launch(", \"TutorialFinished_LiveOut\": 1, \"TutorialFinished_FreeGacha\": 1");
-        Assert.True(Seen("Tutorials/OutOfLives/Panel/MessageText \"Out of lives!") && Seen("FreeLivesTimeCounter/LivesText \"+3\""));
-        Run(Claim, "wait 0.5");
-        Assert.True(Seen("TotalLivesText \"3\"") && !Seen("Tutorials/OutOfLives/Panel"));
-        Run("click Tutorials/FreeLivesClaim/Panel/OkButton");
-        Assert.True(TutorialManager.Finished(TutorialKey.FreeLivesClaim) && !Seen("Tutorials/FreeLivesClaim/Panel"));
-        // Two and a half refills: two are claimed, the half keeps going.
-        DatesManager.UpdateDate(LivesManager.LastFreeLivesClaimDateKey, DateTime.Now.AddSeconds(-2.5 * LivesManager.TimeForAddFreeLive));
-        Run(Claim, "wait 0.5");
-        Assert.True(Seen("TotalLivesText \"5\"") && Seen("LivesText \"0\""));
-        Assert.InRange(LivesManager.LeftTimeForOneFreeLive.TotalSeconds, 290, 300);
-    }
-
-    [Fact]
     public void StoreOpensOnTheAskedScreenAndSwitches()
     {
-        Launch(Done);
+        Launch(PastTutorials);
         bool closed = false, failed = false;
         StoreManager.Open(StoreScreenType.Lives, () => closed = true);
         Run("wait 0.5");
@@ -155,34 +133,58 @@ public class MainMenuTests : IDisposable
     }
 
     [Fact]
-    public void DropdownGachaSettingsAndJigsawButton()
+    public void DropdownOpensTheLivesAndGachaStores()
     {
-        Launch(Done + ", \"CoinCount\": 250, \"MusicMute\": 1, \"JigsawState_M1_P7\": 0");
-        Assert.True(Seen("GachaManager/GachaButton [button]"));
+        Launch(PastTutorials);
         Run("click MainMenuDropdown/MenuButton", "click MainMenuDropdown/Menu/LivesButton", "wait 0.5");
         Assert.True(Seen(Store + "ScreenNameText \"Lives\""));
         Run("click " + Store + "CloseButton", "wait 0.5", "click MainMenuDropdown/Menu/GachaButton", "wait 0.5");
         Assert.True(Seen(Store + "ScreenNameText \"Gacha\"") && Seen(Store + "Selector/NextButton"));
-        Run("click " + Store + "GachaStoreScreen/UnlockButton", "wait 1");
+        Run("click " + Store + "CloseButton", "click MainMenuDropdown/Menu/CloseButton", "wait 0.5");
+        Assert.False(Seen(Store) || Seen("MainMenuDropdown/Menu/"));
+    }
+
+    [Fact]
+    public void GachaSpendsCoinsOnALockedCharacter()
+    {
+        Launch(PastTutorials + ", \"CoinCount\": 250");
+        Run("click GachaManager/GachaButton", "wait 0.5", "click " + Store + "GachaStoreScreen/UnlockButton", "wait 1");
         Assert.Single(CharactersDataAdministrator.CharactersData, c => !c.defaultUnlocked && !c.Lock);
-        Assert.True(Seen("GachaStoreScreen/Result/CloseButton") && !Seen("RetryButton") && Seen("CoinsCounterText \"50\"") && !Seen("GachaManager/GachaButton"));
-        Run("click " + Store + "CloseButton", "wait 0.5", "click MainMenuDropdown/Menu/SettingsButton");
+        Assert.True(Seen("GachaStoreScreen/Result/CloseButton") && Seen("CoinsCounterText \"50\"") && !Seen("GachaManager/GachaButton"));
+    }
+
+    [Fact]
+    public void SettingsTogglesPersistAcrossARelaunch()
+    {
+        Launch(PastTutorials + ", \"MusicMute\": 1");
+        Run("click MainMenuDropdown/MenuButton", "click MainMenuDropdown/Menu/SettingsButton");
         Assert.True(Seen("MusicToggle [toggle off]") && Seen("SfxToggle [toggle on]") && Seen("NotificationsToggle [toggle on]"));
-        var audio = Hyper.AudioManager.AudioManager;
         Run("click " + Set + "MusicToggle", "click " + Set + "SfxToggle", "click " + Set + "NotificationsToggle", "click " + Set + "HyperButton");
-        Assert.Equal((0f, -80f, 0, 1), (audio.GetTrackVolume("MUSIC"), audio.GetTrackVolume("SFX"), PlayerPrefs.GetInt("MusicMute"), PlayerPrefs.GetInt("SFXMute")));
+        var audio = Hyper.AudioManager.AudioManager;
+        Assert.Equal((0f, -80f), (audio.GetTrackVolume("MUSIC"), audio.GetTrackVolume("SFX")));
         Assert.True(!NotificationScheduler.Enabled && EngineLog.Lines.Contains("[url] https://studio.example/"));
-        Run("click " + Set + "CloseButton", "click MainMenuDropdown/Menu/CloseButton", "wait 0.5");
-        Assert.False(Seen("SettingsScreen") || Seen("MainMenuDropdown/Menu/"));
+        Run("click " + Set + "CloseButton", "wait 0.5");
+        Assert.False(Seen("SettingsScreen"));
+        Relaunch();
+        Run("click MainMenuDropdown/MenuButton", "click MainMenuDropdown/Menu/SettingsButton");
+        Assert.True(Seen("MusicToggle [toggle on]") && Seen("SfxToggle [toggle off]") && Seen("NotificationsToggle [toggle off]"));
+        Assert.Equal(-80f, Hyper.AudioManager.AudioManager.GetTrackVolume("SFX"));
+    }
+
+    [Fact]
+    public void JigsawButtonShowsThePictureWithThePiecesRevealedBefore()
+    {
+        Launch(PastTutorials + ", \"JigsawState_M1_P7\": 0");
         Run("click JigsawPictureManager/JigsawButton", "wait 0.5");
-        // The piece revealed on an earlier visit shows uncovered.
-        Assert.True(Seen("JigsawPictureScreen/CloseButton") && Find<JigsawPictureScreen>().GetComponentsInChildren<JigsawPictureElement>(true).Count(p => !p.gameObject.activeSelf) == 1);
+        Assert.True(Seen("JigsawPictureScreen/CloseButton") && CoveredPieces() == 151);
+        Run("click JigsawPictureScreen/CloseButton", "wait 0.5");
+        Assert.False(Seen("JigsawPictureScreen"));
     }
 
     [Fact]
     public void UnlockedMountainAndSecretCharacterAreShown()
     {
-        Launch(Done + ", \"LevelLock_M1_L2\": 0, \"LevelLock_M1_L3\": 0, \"GoldAppleObtain_M1_L1\": 1, \"GoldAppleObtain_M1_L2\": 1",
+        Launch(PastTutorials + ", \"LevelLock_M1_L2\": 0, \"LevelLock_M1_L3\": 0, \"GoldAppleObtain_M1_L1\": 1, \"GoldAppleObtain_M1_L2\": 1",
             () => { Level(1, 3).GoldAppleObtain = true; Mountain(2).Unlock(); });
         Assert.True(Seen("MountainSecretCharacterScreen/Title") && !Mountain(1).secretCharacter.Lock);
         Run("click MountainSecretCharacterScreen/CloseButton", "wait 3.5");

@@ -1,31 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.Simulation;
 using Xunit;
+using static Player;
 
 // The model layer's rules, through the real classes and the data assets in src/Resources.
 public class ModelRulesTests : IDisposable
 {
-    readonly string prefsFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
     readonly List<int> heard = new List<int>();
     Action unhook = () => { };
 
-    public ModelRulesTests()
-    {
-        PlayerPrefs.FilePath = prefsFile;
-        Engine.Reset();
-    }
+    public ModelRulesTests() => Prefs(null);
 
-    public void Dispose()
-    {
-        unhook();
-        File.Delete(prefsFile);
-    }
+    public void Dispose() => unhook();
 
     void Hear(UnityEvent<int> announced)
     {
@@ -133,8 +124,10 @@ public class ModelRulesTests : IDisposable
             level.onUnlock.AddListener(() => events.Add("unlock " + level.levelId));
             level.onComplete.AddListener(() => events.Add("complete " + level.levelId));
         }
-        first.Lock = true; // default-unlocked levels ignore it
-        Assert.False(first.Lock);
+        // Level 1 starts locked like the others: it is the tutorial's next level, which its completion opens.
+        Assert.True(first.Lock);
+        Assert.Same(first, LevelsAdministrator.GetNextLevelData(LevelsAdministrator.TutorialLevel));
+        first.Lock = false;
 
         // What a completed level does: it is marked complete and the next level opens.
         first.Complete = true;
@@ -143,11 +136,11 @@ public class ModelRulesTests : IDisposable
         Assert.True(next.Lock);
         next.Lock = false;
         Assert.Null(LevelsAdministrator.GetNextLevelData(last));
-        Assert.True(first.Completed && next.Unlocked && !first.Unlocked);
+        Assert.True(first.Completed && next.Unlocked && first.Unlocked);
         Assert.Equal(next.levelId, mountain.LastUnlockedLevelId);
 
         mountain.Initialize();
-        Assert.Equal(new[] { "complete 1", "unlock 2" }, events);
+        Assert.Equal(new[] { "unlock 1", "complete 1", "unlock 2" }, events);
         Assert.False(first.Completed || next.Unlocked);
         first.Complete = true;
         next.Lock = false;
@@ -155,7 +148,7 @@ public class ModelRulesTests : IDisposable
 
         Engine.Reset();
         mountain = LevelsAdministrator.MountainsData[0];
-        Assert.True(mountain.levelsData[0].Complete && !mountain.levelsData[1].Lock && mountain.levelsData[2].Lock);
+        Assert.True(mountain.levelsData[0].Complete && !mountain.levelsData[0].Lock && !mountain.levelsData[1].Lock && mountain.levelsData[2].Lock);
     }
 
     [Fact]

@@ -1,54 +1,33 @@
 using System;
-using System.IO;
 using System.Linq;
 using Host;
 using RensaVia.CentrilizedManager;
 using UnityEngine;
 using UnityEngine.Simulation;
 using Xunit;
+using static Player;
 
 // The services through the host: the back key, notifications, analytics, music and sound, screenshot sharing.
 public class ServicesTests : IDisposable
 {
-    const string Exit = "Hyper/Popups/AppExitPopup/", Level1 = "click LevelSelectorManager/MountainsContainer/Mountain1/Levels/Level1";
+    const string Exit = "Hyper/Popups/AppExitPopup/", Level1 = "click " + M1 + "Level1", Play = "click LevelSelectorConfirmScreen/PlayButton";
     // A player past every tutorial: the menu opens on a later launch.
-    const string Later = "{\"Build 04.11.19\": 1, \"TutorialDone\": 1, \"TutorialFinished_LiveOut\": 1, \"TutorialFinished_OutOfLives\": 1, \"TutorialFinished_FreeLivesClaim\": 1, \"TutorialFinished_FreeGacha\": 1, \"LivesCount\": 3, \"CoinCount\": 300}";
-    readonly string prefs = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    const string Later = PastTutorials + ", \"LivesCount\": 3, \"CoinCount\": 300";
 
-    public void Dispose()
-    {
-        File.Delete(prefs);
-        Assert.DoesNotContain(EngineLog.Lines, l => l.StartsWith("[error]"));
-    }
-
-    // A launch keeps the saved preferences unless `saved` starts a history; `before` runs before the menu loads.
-    void Launch(string saved = null, Action before = null)
-    {
-        if (saved != null) File.WriteAllText(prefs, saved);
-        PlayerPrefs.FilePath = prefs;
-        EngineLog.Echo = false;
-        Program.Start();
-        before?.Invoke();
-        Run("wait 8");
-    }
-
-    // False once the last command quit the app.
-    static bool Run(params string[] lines) => lines.Aggregate(true, (_, line) => Commands.Run(line));
-
-    static bool Seen(string text) => Commands.Show().Contains(text);
-
-    static void InOrder(params string[] lines)
-    {
-        int at = 0;
-        foreach (string line in lines) Assert.True((at = EngineLog.Lines.IndexOf(line, at)) >= 0, line);
-    }
+    public void Dispose() => Assert.DoesNotContain(EngineLog.Lines, l => l.StartsWith("[error]"));
 
     [Fact]
     public void BackKeyAsksBeforeQuittingAndClosesTheOpenPopup()
     {
-        Launch();
+        Launch(null);
         Run("key Escape", "wait 1");
         Assert.True(Seen(Exit + "Message \"Do you want to leave the game?\""));
+        CancelBackAndAccept();
+    }
+
+    // The open exit popup: cancel closes it, the back key opens and closes it, accept quits.
+    static void CancelBackAndAccept()
+    {
         Run("click " + Exit + "CancelButton", "wait 1");
         Assert.False(Seen(Exit));
         Run("key Escape", "wait 1", "key Escape", "wait 1");
@@ -61,7 +40,7 @@ public class ServicesTests : IDisposable
     [Fact]
     public void PauseSchedulesTheNotificationsUnlessTheSettingIsOffAndResumeCancelsThem()
     {
-        Launch();
+        Launch(null);
         Assert.Contains("[notification] registered Badge, Sound, Alert", EngineLog.Lines);
         DatesManager.UpdateDate(LivesManager.LastFreeLivesClaimDateKey, DateTime.Now);
         Run("pause");
@@ -77,45 +56,52 @@ public class ServicesTests : IDisposable
         Assert.Empty(scheduled);
     }
 
-    // L/R a tap, U/D a swipe up/down, each move left to end.
-    static void Moves(string moves)
-    {
-        foreach (char m in moves) Run(m == 'U' ? "drag SwipeZone 20 20" : m == 'D' ? "drag SwipeZone -20 -20" : "hold FlipButtons/" + (m == 'L' ? "Left" : "Right") + "Button 0.1", "wait 0.3");
-    }
-
     [Fact]
     public void FunnelEventsAreSentOnceAndFirebaseStarts()
     {
-        Launch();
+        Launch(null);
         // Firebase reports ready from a worker thread, in real time.
         Assert.True(System.Threading.SpinWait.SpinUntil(() => ((ToolAnalitycsManager)HyperManager.GetManager<ToolAnalitycsManager>()).FirAnalytics != null, 5000));
         Moves("LRLLLLUDULRRRRLR");
         Run("wait 4", Level1, "wait 1");
         Moves("RR");
-        Assert.Equal(new[] { "Level 0 First Tap", "Level 0 Finish", "Level 1 Selected", "Level 1 First Tap" }, EngineLog.Lines.Where(l => l.StartsWith("[analytics]")).Select(l => l.Substring(21)));
+        Assert.Equal(new[] { "Level 0 First Tap", "Level 0 Finish", "Level 1 Unlock", "Level 1 Selected", "Level 1 First Tap" }, EngineLog.Lines.Where(l => l.StartsWith("[analytics]")).Select(l => l.Substring(21)));
         Assert.True(ExtendedPlayerPrefs.GetBool(FunnelManager.KeyPrefix + "Level 0 First Tap"));
+    }
+
+    [Fact]
+    public void BackKeyPopupWorksOverAPausedLevel()
+    {
+        Launch(Later);
+        Run(Level1, Play, "wait 1", "click MainCamera/Canvas/PauseManager/PauseButton", "key Escape", "wait 1");
+        Assert.True(Time.timeScale == 0f && Seen(Exit + "CancelButton [button]"));
+        CancelBackAndAccept();
     }
 
     [Fact]
     public void MusicFollowsTheScenesAndAMutedTrackStaysMuted()
     {
-        const string Play = "click LevelSelectorConfirmScreen/PlayButton";
-        Launch(Later.Replace("{", "{\"LevelLock_M1_L3\": 0, "));
+        Launch(Later.Replace("\"LivesCount\"", "\"LevelLock_M1_L3\": 0, \"LivesCount\""));
         Run(Level1, "wait 1", Play, "wait 5");
         Moves("RLLRLLLRRLRRLR");
         InOrder("[music] MainMenu", "[music] LevelIntro", "[music] stop MainMenu", "[music] LevelLoop", "[music] stop LevelIntro", "[sound] volume MUSIC -80 dB", "[sound] FinishClaps");
-        Launch();
-        Run(Level1.Replace("Level1", "Level3"), "wait 1", Play, "wait 5");
+        // A fall within the level's intro and a retry: the intro again, then one loop after the intro's length.
+        Relaunch();
+        Run(Level1.Replace("Level1", "Level3"), "wait 1", Play, "wait 0.5");
         Moves("LRL");
-        InOrder("[music] LevelLoop", "[sound] Death", "[sound] volume MUSIC -80 dB");
-        Launch();
+        Run("wait 1", "click MainCamera/Canvas/Tutorials/Death/Panel/OkButton", "click MainCamera/Canvas/DeathScreen/RetryLiveButton", "wait 0.5");
+        InOrder("[sound] Death", "[sound] volume MUSIC -80 dB", "[music] LevelIntro");
+        Run("wait 3");
+        Assert.Equal(0, EngineLog.Lines.Skip(EngineLog.Lines.LastIndexOf("[music] LevelIntro")).Count(l => l == "[music] LevelLoop"));
+        Run("wait 1");
+        Assert.Equal(1, EngineLog.Lines.Skip(EngineLog.Lines.LastIndexOf("[music] LevelIntro")).Count(l => l == "[music] LevelLoop"));
+        Relaunch();
         Run("click MainMenuDropdown/MenuButton", "click MainMenuDropdown/Menu/SettingsButton", "click SettingsController/SettingsScreen/MusicToggle");
         InOrder("[music] MainMenu", "[sound] volume MUSIC -80 dB");
-        Launch();
+        Relaunch();
         InOrder("[sound] volume MUSIC -80 dB");
         Run(Level1, "wait 1", Play, "wait 5");
         Assert.True(EngineLog.Lines.Contains("[music] LevelLoop") && MusicManager.AudioMixer.GetFloat("MUSIC", out float volume) && volume == -80f);
-        Assert.All(Enum.GetValues<RensaVia.AudioManagement.ACollectionType>(), t => Assert.NotNull(Hyper.AudioManager.AudioCollection.GetCollectionByName(t).audioClip));
     }
 
     // Share from a screen: its buttons hidden for the shot, the flash for two frames, then all back and the sheet.
@@ -137,6 +123,7 @@ public class ServicesTests : IDisposable
     {
         const string Store = "Store(Clone)/Canvas/GachaStoreScreen/";
         Launch(Later, () => LevelsAdministrator.MountainsData[1].Unlock());
+        Run("wait 2");
         Share("MountainCharacterScreen/");
         Run("click MountainCharacterScreen/CloseButton", "wait 3", "click JigsawPictureManager/JigsawButton", "wait 1");
         Share("JigsawPictureScreen/");

@@ -20,6 +20,7 @@ namespace UnityEngine
         static readonly List<Animator> playing = new List<Animator>();   // enabled animators
 
         [SerializeField] List<State> m_States = new List<State>();
+        [SerializeField] AnimatorUpdateMode m_UpdateMode;
         [NonSerialized] readonly Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
         [NonSerialized] State m_Current;
         [NonSerialized] float m_Time;
@@ -27,6 +28,7 @@ namespace UnityEngine
         [NonSerialized] int m_Entries;      // bumped on every state change, so an event's effects can stop a pass
 
         public float speed { get; set; } = 1f;
+        public AnimatorUpdateMode updateMode { get => m_UpdateMode; set => m_UpdateMode = value; }
 
         public RuntimeAnimatorController runtimeAnimatorController
         {
@@ -104,9 +106,10 @@ namespace UnityEngine
             m_Entries++;
         }
 
+        // UnscaledTime animators go on while Time.timeScale is 0.
         internal static void Tick(float deltaTime)
         {
-            foreach (Animator a in playing.ToArray()) if (a.enabledCalled) a.Advance(deltaTime);
+            foreach (Animator a in playing.ToArray()) if (a.enabledCalled) a.Advance(a.updateMode == AnimatorUpdateMode.UnscaledTime ? Simulation.Engine.FrameTime : deltaTime);
         }
 
         internal static void Clear() => playing.Clear();
@@ -133,7 +136,6 @@ namespace UnityEngine
             m_FromStart = m_Time <= 0f;
             int entry = ++m_Entries;
             if (old != null && old != s) Exit(old);
-            foreach (StateMachineBehaviour b in Behaviours(s)) if (m_Entries == entry) b.OnStateEnter(this, default, 0);
             if (s.clip != null && m_Entries == entry) Pass(s.clip, float.NegativeInfinity, m_Time, true, entry, false);
         }
 
@@ -212,6 +214,8 @@ namespace UnityEngine
         }
     }
 
+    public enum AnimatorUpdateMode { Normal, UnscaledTime }
+
     public class RuntimeAnimatorController : Object
     {
         public AnimationClip[] animationClips { get; internal set; }
@@ -274,7 +278,6 @@ namespace UnityEngine
 
     public abstract class StateMachineBehaviour : ScriptableObject
     {
-        public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
         public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
     }
 }

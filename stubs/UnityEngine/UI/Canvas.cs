@@ -4,6 +4,7 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
         public Camera worldCamera;
+        public int sortingOrder;
     }
 
     public class CanvasGroup : Behaviour
