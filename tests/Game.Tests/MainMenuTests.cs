@@ -1,8 +1,7 @@
-using System;
 using System.Linq;
+using Host;
 using UnityEngine;
 using UnityEngine.Simulation;
-using Host;
 using Xunit;
 using static Player;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Host;
 using RensaVia.CentrilizedManager;
 using UnityEngine;
 using UnityEngine.Simulation;
