@@ -49,9 +49,10 @@ namespace Host
 
             GameObject share = Node("Share", root.transform);
             BFDTakeScreenshotAndShare screenShot = Node("Screen", share.transform).AddComponent<BFDTakeScreenshotAndShare>();
+            BFDTakeScreenshotAndShare rectShot = Node("Rect", share.transform).AddComponent<BFDTakeScreenshotAndShare>();
             Camera secondCamera = Node("SecondCamera", share.transform, false).AddComponent<Camera>();
             BFDTakeScreenshotAndShare secondCameraShot = secondCamera.gameObject.Add<BFDTakeScreenshotAndShare>("screenshotCamera", secondCamera);
-            ShareManager shareManager = share.Add<ShareManager>("rectTransform", screenShot, "mainScreenshot", screenShot, "secondCameraBFD", secondCameraShot, "secondCamera", secondCamera);
+            ShareManager shareManager = share.Add<ShareManager>("rectTransform", rectShot, "mainScreenshot", screenShot, "secondCameraBFD", secondCameraShot, "secondCamera", secondCamera);
 
             root.Add<Hyper>(
                 "notificationManager", Node("Notifications", root.transform).AddComponent<NotificationManager>(),

@@ -9,7 +9,7 @@ public class CharacterHealth : CharacterBase {
     public bool invencible;
 
     public bool Kill() {
-        if (LevelManager.Instance.LevelFail) return false;
+        if (LevelManager.Instance.LevelFail || invencible) return false;
         Audio.PlayDeathSound();
         CameraController.Instance.Shake(deathShake);
         LevelManager.Instance.FailLevel();

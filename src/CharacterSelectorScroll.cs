@@ -149,9 +149,8 @@ public class CharacterSelectorScroll : MonoBehaviour, IBeginDragHandler, IEndDra
     public void SetCurrentElementWithoutInterpolation(int characterId)
     {
         CharacterSelectorElement targetElement = elements.First(element => element.characterData.UniqueId == characterId);
-        // First needs a slot with this id to exist; for id 0 the index is forced to 0 wherever
-        // that slot sits.
-        int elementIndex = characterId != 0 ? elements.IndexOf(targetElement) : 0;
+        // First needs a slot with this id to exist.
+        int elementIndex = elements.IndexOf(targetElement);
         // Moves content directly with no lerp and leaves currentElementIndex unchanged.
         content.anchoredPosition = -elements[elementIndex].rectTransform.anchoredPosition;
     }

@@ -181,6 +181,7 @@ public class DeathScreen : MonoBehaviour
 
     private void Disable(System.Action onComplete)
     {
+        canvasGroup.interactable = false;
         VignetteEffect.Instance.LerpFromCurrent(0, disableDelay);
         Tween.Create(gameObject, "DeathScreenDisable", false, 1, 0, disableDelay, (tween) =>
         {

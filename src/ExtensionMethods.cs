@@ -52,7 +52,7 @@ public static class ExtensionMethods {
 	public static object GetElementTypeOfList(System.Collections.IList list) {
 		Type elementType = list.GetType().GetElementType();
 
-		if (elementType == typeof(string)) {
+		if (elementType == typeof(string) || list is List<string>) {
 			return string.Empty;
 		} if (elementType != null && elementType.GetConstructor(Type.EmptyTypes) == null) {
 			Debug.LogError("Cannot add element. Type " + elementType.ToString() + " has no default constructor. Implement a default constructor or implement your own add behaviour.");
@@ -101,7 +101,7 @@ public static class ExtensionMethods {
 		var _list = (System.Collections.IList)list;
 
 		Type elementType = _list.GetType().GetGenericArguments().Single();
-		var newElement = Activator.CreateInstance(elementType);
+		var newElement = elementType == typeof(string) ? string.Empty : Activator.CreateInstance(elementType);
 
 		_list.Insert(index + 1, newElement);
 		list = (List<T>)_list;
@@ -162,7 +162,7 @@ public static class ExtensionMethods {
 	public static string SplitByCapital(this string value) {
 		string str = value;
 
-		string res = null;
+		string res = string.Empty;
 		for (int i = 0; i < str.Length; i++) {
 			char c = str[i];
 			if (char.IsUpper(c) && i != 0)

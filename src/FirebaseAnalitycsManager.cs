@@ -29,7 +29,7 @@ public class FirebaseAnalitycsManager : MonoBehaviour
     {
         FirebaseAnalytics.SetAnalyticsCollectionEnabled(true);
         FirebaseAnalytics.SetUserProperty(FirebaseAnalytics.UserPropertySignUpMethod, "Google");
-        FirebaseAnalytics.SetUserId("uber_user_510");
+        FirebaseAnalytics.SetUserId(SystemInfo.deviceUniqueIdentifier);
         FirebaseAnalytics.SetMinimumSessionDuration(new TimeSpan(0, 0, 10));
         FirebaseAnalytics.SetSessionTimeoutDuration(new TimeSpan(0, 30, 0));
         initialized = true;

@@ -82,7 +82,7 @@ public class GachaManager : Singleton<GachaManager>
     {
         if (CharactersDataAdministrator.HasUnlockeableCharacters)
         {
-            gachaButton.gameObject.SetActive((newCointCount >= unlockPrice));
+            gachaButton.gameObject.SetActive((newCointCount >= unlockPrice) && TutorialManager.Finished(TutorialKey.FreeGacha));
         }
         else
         {

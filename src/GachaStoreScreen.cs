@@ -48,6 +48,11 @@ public class GachaStoreScreen : StoreScreen
         OnCoinCountChange(CurrencyManager.CoinCount);
     }
 
+    private void OnDestroy()
+    {
+        CurrencyManager.onCoinCountChange.RemoveListener(OnCoinCountChange);
+    }
+
     public override void Open(System.Action onEnd = null)
     {
         base.Open(onEnd);

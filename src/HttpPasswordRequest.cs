@@ -35,7 +35,7 @@ public class HttpPasswordRequest : MonoBehaviour
         {
             WWWForm form = new WWWForm();
             form.AddField("uuid", SystemInfo.deviceUniqueIdentifier);
-            form.AddField("name", WWW.EscapeURL(_inputField.text));
+            form.AddField("name", _inputField.text);
             form.AddField("gameName", HyperCrossActions.instance.GameName);
             HttpRequestCore.Instance.HTTPPOST(RewardsURL, form, OnSuccess);
         }

@@ -14,7 +14,7 @@ public class Hyper : MonoBehaviour
                 _instance = FindObjectOfType<Hyper>();
                 if (_instance == null)
                 {
-                    _instance = Resources.Load<Hyper>("Prefabs/Hyper");
+                    _instance = Instantiate(Resources.Load<Hyper>("Prefabs/Hyper"));
                 }
             }
 

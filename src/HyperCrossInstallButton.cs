@@ -39,7 +39,7 @@ public class HyperCrossInstallButton : MonoBehaviour
 
     public void InstallGame()
     {
-        Application.OpenURL(game.androidLink);
+        Application.OpenURL(Application.platform == RuntimePlatform.Android ? game.androidLink : game.iOSLink);
     }
 
 

@@ -46,12 +46,13 @@ public class HyperCrossInterstatial : MonoBehaviour
         set { _game = value; Refresh(); }
     }
 
-    private void Awake()
+    private void OnEnable()
     {
         if (CheckDependencies())
         {
             CrossPromotionState.SuccessGamesEvent += OnGamesAreReady;
         }
+        SceneManager.sceneLoaded += OnLevelLoad;
     }
 
     void OnEnabled()
@@ -120,6 +121,7 @@ public class HyperCrossInterstatial : MonoBehaviour
                         randomGame = promo_2[0];
                         while (randomGame == promo_2[0])
                         {
+                            randomGame = promo_1[Random.Range(0, promo_1.Count)];
                             itt++;
                             if (itt > 10)
                             {

@@ -10,6 +10,11 @@ public class HyperCrossList : MonoBehaviour
         CrossPromotionState.SuccessGamesEvent += HandleGames;
     }
 
+    private void OnDestroy()
+    {
+        CrossPromotionState.SuccessGamesEvent -= HandleGames;
+    }
+
     private void OnEnable()
     {
         HandleGames(CrossPromotionState.games);
@@ -20,7 +25,7 @@ public class HyperCrossList : MonoBehaviour
         if (games == null)
             return;
 
-        for (int i = 0; i < items.Length; i++)
+        for (int i = 0; i < items.Length && i < games.Length; i++)
         {
                 items[i].game = games[i];
         }

@@ -15,6 +15,11 @@ public class HyperCrossPromo : MonoBehaviour
 		CrossPromotionState.SuccessGamesEvent += HandleGames;
 	}
 
+	private void OnDestroy()
+	{
+		CrossPromotionState.SuccessGamesEvent -= HandleGames;
+	}
+
 	private void OnEnable()
 	{
         if (gameName == string.Empty)
@@ -28,6 +33,8 @@ public class HyperCrossPromo : MonoBehaviour
     void HandleGames(HyperGame[] games)
     {
         if (games == null)
+            return;
+        if (games.Length < 2 && games[0].name == gameName)
             return;
 
 
@@ -50,6 +57,11 @@ public class HyperCrossPromo : MonoBehaviour
     HyperGame[] GetTwoRandomGames (int cantUse, int minItt, int maxItt, HyperGame[] games)
     {
         HyperGame[] list = new HyperGame[2];
+        int candidates = 0;
+        for (int k = minItt; k < maxItt; k++)
+            if (k != cantUse && games[k].name != gameName) candidates++;
+        if (candidates == 0)
+            return new HyperGame[] { games[cantUse], games[cantUse] };
 
         for (int i = 0; i < 2; i++)
         {
@@ -61,7 +73,7 @@ public class HyperCrossPromo : MonoBehaviour
 					itt2 = cantUse;
 				} else {
 					if (i > 0) {
-						if (list [0] == games [itt2]) {
+						if (list [0] == games [itt2] && candidates > 1) {
 							itt2 = cantUse;
 						} else {
 							list [i] = games [itt2];

@@ -29,8 +29,9 @@ public class HyperNetActions : MonoBehaviour
 
     private void OnPromoLoad(UnityWebRequest response)
     {
-        if (response.isHttpError)
+        if (response.isHttpError || response.isNetworkError)
         {
+            NetState.FailedCall(response.error);
         }
         else
         if (!response.isNetworkError)

@@ -43,6 +43,12 @@ public class HyperNetInputField : MonoBehaviour
         NetState.FailedPromoEvent += OnRewardFailed;
     }
 
+    void OnDestroy()
+    {
+        NetState.SuccesfullPromoEvent -= OnRewardSuccess;
+        NetState.FailedPromoEvent -= OnRewardFailed;
+    }
+
     void OnEnable()
     {
         inputField.text = string.Empty;

@@ -44,6 +44,8 @@ public class HyperTextMeshPro : TextMeshProUGUI
 
     public void MaterialSubscription(bool status)
     {
+        if (!status)
+            LanguageWizard.LanguageChanged -= OnLanguageChange;
         requiredSubcription = status;
     }
 }

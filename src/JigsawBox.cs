@@ -25,7 +25,7 @@ public class JigsawBox : Damagable
         leftHits = LevelManager.Instance.LevelData.JigsawBoxLeftHits;
 
         if (leftHits == 0)
-            leftHits = 3;
+            leftHits = maxHits;
 
         UpdateVisualInformation();
     }

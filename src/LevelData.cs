@@ -87,7 +87,7 @@ public class LevelData : ScriptableObject
 
         set 
         { 
-            if (!jigsawTaked && value)
+            if (!JigsawTake && value)
             {
                 jigsawTaked = true;
             }
@@ -339,6 +339,7 @@ public class LevelData : ScriptableObject
             }
         }
 
+        if (availablePositions.Count == 0) {return;}
         int positionListIndex = UnityEngine.Random.Range(0, availablePositions.Count);
         int floorIndex2 = availablePositions.ElementAt(positionListIndex).Key;
         int platformIndex2 = UnityEngine.Random.Range(0, availablePositions[floorIndex2].Count);
@@ -367,7 +368,7 @@ public class LevelData : ScriptableObject
 
     public void UpdateInformation()
     {
-        RuntimeLevelData runtimeLevelData = ReadDataAsset(false);
+        RuntimeLevelData runtimeLevelData = ReadDataAsset(true);
 
         spawnFloorIndex = runtimeLevelData.spawnFloorIndex;
         endFloorIndex = runtimeLevelData.endFloorIndex;

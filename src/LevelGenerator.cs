@@ -43,6 +43,7 @@ public class LevelGenerator : Singleton<LevelGenerator>
 
         //Destroy level root in case that exist
         if(levelRoot != null) DestroyImmediate(levelRoot.gameObject);
+        floors.Clear();
 
         //Create level root and parent it to level generator
         levelRoot = new GameObject("Root").transform;
@@ -136,7 +137,7 @@ public class LevelGenerator : Singleton<LevelGenerator>
 
     public LevelFloor GetFinalFloor()
     {
-        // endFloorIndex indexes the floors list, which grows with every generated floor.
+        // endFloorIndex indexes the floors list, which holds the floors of the last generated level.
         return floors[levelData.endFloorIndex];
     }
     #endregion

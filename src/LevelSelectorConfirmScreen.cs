@@ -80,6 +80,7 @@ public class LevelSelectorConfirmScreen : Singleton<LevelSelectorConfirmScreen>
     private void OnDestroy()
     {
         LivesManager.onTotalLivesChange.RemoveListener(OnTotalLivesChange);
+        CurrencyManager.onCoinCountChange.RemoveListener(OnCoinCountChange);
     }
 
     public void Open(LevelSelectorMountain mountain)

@@ -105,7 +105,7 @@ public class LevelSelectorManager : Singleton<LevelSelectorManager> {
 
 		CurrencyManager.onCoinCountChange.AddListener(OnCoinCountChange);
 		coinCounterText.GetComponentInParent<Button>().onClick.AddListener(() => {
-			CurrencyManager.CoinCount += 100;
+			if (Application.isEditor) CurrencyManager.CoinCount += 100;
 		});
 
 		SetInteractableState(true);

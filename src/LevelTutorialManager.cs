@@ -59,6 +59,11 @@ public class LevelTutorialManager : Singleton<LevelTutorialManager>
         OnCoinCountChange(CurrencyManager.CoinCount);
     }
 
+    private void OnDestroy()
+    {
+        CurrencyManager.onCoinCountChange.RemoveListener(OnCoinCountChange);
+    }
+
     void OnLevelComplete()
     {
         TutorialDone = true;

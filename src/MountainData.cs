@@ -48,8 +48,8 @@ public class MountainData : ScriptableObject
     private Dictionary<GenericLevelPlatformType, LevelPlatformData> platformsGenericTypeDictionary = new Dictionary<GenericLevelPlatformType, LevelPlatformData>();
 
     /// <summary>
-    /// Rebuilt only when its entry count differs from platformsData.Count; otherwise the previous
-    /// contents are returned as they are.
+    /// Rebuilt when its entry count differs from platformsData.Count or a platform's UniqueId is
+    /// missing from it; otherwise the previous contents are returned as they are.
     /// </summary>
     private Dictionary<int, LevelPlatformData> platformsDataIdDictionary = new Dictionary<int, LevelPlatformData>();
 
@@ -129,7 +129,7 @@ public class MountainData : ScriptableObject
     {
         get
         {
-            if (platformsDataIdDictionary.Count != platformsData.Count)
+            if (platformsDataIdDictionary.Count != platformsData.Count || platformsData.Exists(platformData => !platformsDataIdDictionary.ContainsKey(platformData.UniqueId)))
             {
                 platformsDataIdDictionary.Clear();
 

@@ -56,8 +56,9 @@ public class PiggyBank : MonoBehaviour, IDamagable
         Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.PigHurt);
         animator.SetTrigger("TakeDamage");
 
-        // Overlapping hits each run their own coroutine, so the first to finish restores the
-        // original texture even while a later hit is still timing.
+        // A later hit restarts the timing, so the original texture comes back resetTime after the
+        // last hit.
+        StopAllCoroutines();
         StartCoroutine(ChangeTexture());
     }
 }

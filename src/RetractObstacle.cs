@@ -17,7 +17,7 @@ public class RetractObstacle : MonoBehaviour
     public virtual void Start()
     {
         animator.Play(settings.disappear.StateName, 0, 1);
-        StartCoroutine(StartBehaviour());
+        appearCoroutine = StartCoroutine(StartBehaviour());
     }
 
     private IEnumerator StartBehaviour()

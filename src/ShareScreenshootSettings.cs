@@ -31,8 +31,8 @@ public class ShareScreenshootSettings
 
     public void TakeRectScreenshoot()
     {
-        Hyper.Share.mainScreenshot.goToHide = objectsToHide;
-        Hyper.Share.mainScreenshot.goToShow = objectsToShow;
+        Hyper.Share.rectTransform.goToHide = objectsToHide;
+        Hyper.Share.rectTransform.goToShow = objectsToShow;
         Hyper.Share.rectTransform.screeenShotArea = screenshootCutRect;
         Hyper.Share.TakeRectTransformScreenshoot(GetTextForShare());
     }

@@ -112,13 +112,14 @@ public class StoreManager : MonoBehaviour
 
     public static void Open(StoreScreenType screenType, params StoreScreenType[] excludedScreens)
     {
+        Instance.onClose = null;
         Instance.DoOpen(screenType, excludedScreens);
     }
 
     public static void Open(StoreScreenType screenType, System.Action onClose, params StoreScreenType[] excludedScreens)
     {
-        // The callback is kept until a later call of this overload replaces it; the overload
-        // without a callback leaves it in place.
+        // The callback is kept until the next open replaces it; the overload without a callback
+        // clears it.
         Instance.onClose = onClose;
         Instance.DoOpen(screenType, excludedScreens);
     }
@@ -126,9 +127,8 @@ public class StoreManager : MonoBehaviour
     private void DoOpen(StoreScreenType screenType, params StoreScreenType[] excludedScreens)
     {
         CheckForAvaliableScreens(excludedScreens);
-        // The count assumes every excluded type matches a screen: with 4 screens and 1 excluded,
-        // the selector gets 3 entries, the same as avaliableScreens.
-        selector.Initialize(screens.Length - excludedScreens.Length);
+        // The selector gets one entry for each kept screen.
+        selector.Initialize(avaliableScreens.Count);
 
         // The requested type must be among the kept screens; otherwise FindIndex returns -1 and
         // indexing throws.

@@ -107,7 +107,7 @@ public class StoreUI : MonoBehaviour
 	private void FixedUpdate()
 	{
 		if (StoreWindow.activeInHierarchy && TimeLeftLabel.gameObject.activeInHierarchy)
-			TimeLeftLabel.text += " " + TimeLeft;
+			TimeLeftLabel.text = " " + TimeLeft;
 	}
 
 	#endregion

@@ -96,6 +96,11 @@ public class TutorialBlockInstance
             item.SetActive(false);
         }
 
+        foreach (var item in objectsToHide)
+        {
+            item.SetActive(true);
+        }
+
         return true;
     }
 

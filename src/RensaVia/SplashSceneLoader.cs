@@ -91,7 +91,7 @@ namespace RensaVia {
                 yield return null;
             }
 
-            if ((GameTitleDuration - Time.timeSinceLevelLoad) < 1f)
+            if ((Time.timeSinceLevelLoad - GameTitleDuration) < 1f)
             {
                 yield return new WaitForSeconds(0.6f);
             }

@@ -65,7 +65,7 @@ public class MainMenuTests
         Assert.True(indicator.hand.activeSelf && !indicator.arrow.activeSelf);
         Assert.Equal(Commands.Find(M1 + "Level2").transform.position, indicator.transform.position);
         Run("click " + M1 + "Level3", "click LevelSelectorManager/CoinCounter", "click LevelSelectorManager/NextMountainButton");
-        Assert.True(!Seen(Confirm) && Seen("CoinCounterText \"100\"") && Seen("NextMountainButton [button, off]"));
+        Assert.True(!Seen(Confirm) && Seen("CoinCounterText \"0\"") && Seen("NextMountainButton [button, off]"));
         // The selection node stands at the shown mountain's node.
         LevelSelectorManager selector = Find<LevelSelectorManager>();
         Assert.Equal(selector.selectionNodes[1].anchoredPosition, selector.selectNode.anchoredPosition);
@@ -129,6 +129,10 @@ public class MainMenuTests
         Assert.True(failed && CurrencyManager.CoinCount == 42 && LivesManager.TotalLives == 0 && EngineLog.Lines.Contains("[purchase] com.rensavia.framework.purchase1 failed: unpaid"));
         Run("click " + Store + "CloseButton", "wait 0.5");
         Assert.True(closed && !Seen(Store));
+        // An open without a callback leaves none behind.
+        closed = false;
+        Run("click MainMenuDropdown/MenuButton", "click MainMenuDropdown/Menu/LivesButton", "wait 0.5", "click " + Store + "CloseButton", "wait 0.5");
+        Assert.False(closed || Seen(Store));
     }
 
     [Fact]

@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using Host;
 using RensaVia.CentrilizedManager;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.Simulation;
 using Xunit;
 using static Player;
@@ -66,6 +69,23 @@ public class ServicesTests : IDisposable
         Moves("RR");
         Assert.Equal(new[] { "Level 0 First Tap", "Level 0 Finish", "Level 1 Unlock", "Level 1 Selected", "Level 1 First Tap" }, EngineLog.Lines.Where(l => l.StartsWith("[analytics]")).Select(l => l.Substring(21)));
         Assert.True(ExtendedPlayerPrefs.GetBool(FunnelManager.KeyPrefix + "Level 0 First Tap"));
+    }
+
+    [Fact]
+    public void AMenuOpenedWithoutTheSplashStartsTheServicesAndRelaysASurveyRewardOnce()
+    {
+        Prefs(PastTutorials);
+        GameScenes.Register();
+        SceneManager.LoadScene(2);
+        Engine.Run(1);
+        Assert.Contains("[notification] registered Badge, Sound, Alert", EngineLog.Lines);
+        // The survey network rewards once: both Inits ran, the reward is relayed once.
+        var ads = (ToolAdsManager)HyperManager.GetManager<ToolAdsManager>();
+        var rewards = new System.Collections.Generic.List<int>();
+        ads.onSurveyRewardReceived += rewards.Add;
+        var reward = (Action<int>)typeof(TapResearchAdsManager).GetField("onSurveyReward", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Find<TapResearchAdsManager>());
+        reward(5);
+        Assert.Equal(new[] { 5 }, rewards);
     }
 
     [Fact]

@@ -62,7 +62,8 @@ namespace RensaVia.CentrilizedManager
         }
 
         protected virtual void Start() {
-            gameObject.SetActive(false);
+            if (!animating)
+                gameObject.SetActive(false);
         }
 
         public void SetOpenCloseCallbacks(OpenCloseEvent onOpen, OpenCloseEvent onClose)

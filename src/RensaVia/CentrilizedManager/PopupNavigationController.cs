@@ -59,9 +59,10 @@ namespace RensaVia.CentrilizedManager
             string[] split = typeof(T).ToString().Split('.');
             string path = string.Format("{0}{1}", PopupPath, split[split.Length - 1]);
 
-            GameObject go = Instantiate(Resources.Load(path)) as GameObject;
+            GameObject go = Resources.Load(path) as GameObject;
             if (go == null)
                 return null;
+            go = Instantiate(go);
 
             go.transform.SetParent(transform, false);
             T popup = go.GetComponent<T>();
@@ -85,9 +86,10 @@ namespace RensaVia.CentrilizedManager
 
             //we dont have one, so we need to instantiate one
             string path = string.Format("{0}{1}", PopupPath, gameObjectName);
-            GameObject go = Instantiate(Resources.Load(path)) as GameObject;
+            GameObject go = Resources.Load(path) as GameObject;
             if (go == null)
                 return null;
+            go = Instantiate(go);
 
             go.transform.SetParent(transform, false);
             T popup = go.GetComponent<T>();

@@ -63,9 +63,9 @@ namespace RensaVia.CentrilizedManager
         private System.Action _onSurveyClosedCallback;
 
         /// <summary>
-        /// Guards the ad manager subscriptions so a repeated Init does not add the same handlers
-        /// twice; Init always sets it true at the end, and only OnDisable resets it after detaching
-        /// the ad handlers.
+        /// Guards the ad and survey manager subscriptions so a repeated Init does not add the same
+        /// handlers twice; Init always sets it true at the end, and only OnDisable resets it after
+        /// detaching the ad handlers.
         /// </summary>
         private bool itsSubscribed;
         /// <summary>
@@ -83,6 +83,7 @@ namespace RensaVia.CentrilizedManager
                 _adsManager.onInterstitialClicEvent -= OnInterstitialClicked;
                 _adsManager.onInterstitialLoaded -= OnInterstitialLoaded;
                 _adsManager.onInterstitialOpened -= OnInterstitialShowed;
+                _adsManager.onInterstitialClosed -= OnInterstitialClosed;
                 itsSubscribed = false;
             }
             
@@ -117,7 +118,7 @@ namespace RensaVia.CentrilizedManager
                 Debug.LogWarning("AdsManager is null/Empty");
             }
             
-            if (_surveyManager != null)
+            if (_surveyManager != null && !itsSubscribed)
             {
                 _surveyManager.onSurveyAvailable += OnNormalSurveyStatusChanged;
                 _surveyManager.onHotSurveyAvailable += OnHotSurveyStatusChanged;
@@ -125,7 +126,7 @@ namespace RensaVia.CentrilizedManager
                 _surveyManager.onSurveyDismiss += OnSurveyClosed;
                 _surveyManager.onSurveyReward += OnSurveyCreditReceived;
             }
-            else
+            else if (_surveyManager == null)
             {
                 Debug.LogWarning("SurveyManager is null/Empty");
             }

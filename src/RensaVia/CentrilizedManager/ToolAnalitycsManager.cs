@@ -18,7 +18,7 @@ namespace RensaVia.CentrilizedManager
         {
             get
             {
-                if (firAnalytics.Initialized)
+                if (firAnalytics != null && firAnalytics.Initialized)
                 {
                     return firAnalytics;
                 }

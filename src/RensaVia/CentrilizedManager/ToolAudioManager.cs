@@ -64,6 +64,7 @@ namespace RensaVia.CentrilizedManager
         public ulong PlayLoopedSound(ACollectionType collectionName)
         {
             AudioCollection aux = _cManager.GetCollectionByName(collectionName);
+            if (aux == null) return 0;
             return _aManager.PlayOneShotSound(aux.audioGroup.ToString(), aux.audioClip, this.transform.position, aux.volume, aux.spatialBlend, 128, true);
         }
 

@@ -25,14 +25,14 @@ namespace RensaVia.CrossPromotion
         public Color ColorFG()
         {
             Color color = Color.black;
-            ColorUtility.TryParseHtmlString(colorFG, out color);
+            if (!ColorUtility.TryParseHtmlString(colorFG, out color)) color = Color.black;
             return color;
         }
 
         public Color ColorBG()
         {
             Color color = Color.black;
-            ColorUtility.TryParseHtmlString(colorBG, out color);
+            if (!ColorUtility.TryParseHtmlString(colorBG, out color)) color = Color.black;
             return color;
         }
 

@@ -61,5 +61,7 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) => routine?.Stop();
 
         public void StopCoroutine(IEnumerator routine) => Coroutine.StopAll(this, routine);
+
+        public void StopAllCoroutines() => Coroutine.StopAll(this);
     }
 }
