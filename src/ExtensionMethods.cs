@@ -36,11 +36,11 @@ public static class ExtensionMethods {
 
 	#region List
 	public static void InsertAbove(this System.Collections.IList list, int index) {
-		list.Insert(index, GetElementTypeOfList(list));
+		list.Insert(index, NewElementOfList(list));
 	}
 
 	public static void InsertBelow(this System.Collections.IList list, int index) {
-		list.Insert(index + 1, GetElementTypeOfList(list));
+		list.Insert(index + 1, NewElementOfList(list));
 	}
 
 	public static void Duplicate(this System.Collections.IList list, int index) {
@@ -49,7 +49,7 @@ public static class ExtensionMethods {
 		list.Insert(index + 1, copy);
 	}
 
-	public static object GetElementTypeOfList(System.Collections.IList list) {
+	public static object NewElementOfList(System.Collections.IList list) {
 		Type elementType = list.GetType().GetElementType();
 
 		if (elementType == typeof(string) || list is List<string>) {
@@ -92,7 +92,7 @@ public static class ExtensionMethods {
 	public static void InsertAbove<T>(this List<T> list, int index) {
 		var _list = (System.Collections.IList)list;
 
-		_list.Insert(index, GetElementTypeOfList(_list));
+		_list.Insert(index, NewElementOfList(_list));
 
 		list = (List<T>)_list;
 	}
