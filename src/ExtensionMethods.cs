@@ -184,12 +184,12 @@ public static class ExtensionMethods {
 		l.Add(char.ToUpper(chars[0]));
 
 		for (int i = 1; i < chars.Length; i++) {
-			char finalChar = chars[i];
+			char currentChar = chars[i];
 			char nextChar = chars[(i < chars.Length - 1) ? i + 1 : i];
-			l.Add(finalChar);
-			if (char.IsNumber(finalChar) && char.IsUpper(nextChar)) {
+			l.Add(currentChar);
+			if (char.IsNumber(currentChar) && char.IsUpper(nextChar)) {
 				l.Add(' ');
-			} else if(char.IsLower(finalChar)) {
+			} else if(char.IsLower(currentChar)) {
 				if (char.IsUpper(nextChar) || char.IsNumber(nextChar)) {
 					l.Add(' ');
 				}
@@ -252,9 +252,9 @@ public static class ExtensionMethods {
 		if (obj == null)
 			return null;
 
-		MethodInfo inst = obj.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-		if (inst != null) 
-			return (T)inst.Invoke(obj, null);
+		MethodInfo memberwiseClone = obj.GetType().GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+		if (memberwiseClone != null) 
+			return (T)memberwiseClone.Invoke(obj, null);
 		else
 			return (T)null;
 	}
