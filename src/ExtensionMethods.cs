@@ -93,8 +93,6 @@ public static class ExtensionMethods {
 		var _list = (System.Collections.IList)list;
 
 		_list.Insert(index, NewElementOfList(_list));
-
-		list = (List<T>)_list;
 	}
 
 	public static void InsertBelow<T>(this List<T> list, int index) {
@@ -104,7 +102,6 @@ public static class ExtensionMethods {
 		var newElement = elementType == typeof(string) ? string.Empty : Activator.CreateInstance(elementType);
 
 		_list.Insert(index + 1, newElement);
-		list = (List<T>)_list;
 	}
 
 	public static void Duplicate<T>(this System.Collections.Generic.List<T> list, int index) {
@@ -112,8 +109,6 @@ public static class ExtensionMethods {
 		object obj = list[index];
 		object copy = obj.CloneObject();
 		_list.Insert(index + 1, copy);
-
-		list = (List<T>)_list;
 	}
 
 	#endregion
@@ -160,19 +155,15 @@ public static class ExtensionMethods {
 	#region String
 
 	public static string SplitByCapital(this string value) {
-		string str = value;
-
 		string res = string.Empty;
-		for (int i = 0; i < str.Length; i++) {
-			char c = str[i];
+		for (int i = 0; i < value.Length; i++) {
+			char c = value[i];
 			if (char.IsUpper(c) && i != 0)
 				res += " ";
 			res += c;
 		}
 
-		value = res;
-
-		return value;
+		return res;
 	}
 
 	public static string ToTitleCase(this string value) {
@@ -256,7 +247,7 @@ public static class ExtensionMethods {
 		if (memberwiseClone != null) 
 			return (T)memberwiseClone.Invoke(obj, null);
 		else
-			return (T)null;
+			return null;
 	}
 
 	#endregion
