@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 public class FreeLivesTimeCounter : MonoBehaviour
 {
-    private const int MaxFreeLivesCount = 3;
+    private const int MaxFreeLivesCount = LivesManager.MaxFreeLives;
 
     public TextMeshProUGUI leftTimeText;
     public Image leftTimeSlider;
