@@ -74,8 +74,7 @@ public class LevelSelectorManager : Singleton<LevelSelectorManager> {
 		// Stores the mountain's position in mountains, so the value must be an element of that
 		// array.
 		set {
-			int index = Array.IndexOf(mountains, value);
-			CurrentMountainIndex = index;
+			CurrentMountainIndex = Array.IndexOf(mountains, value);
 		}
 	}
 	#endregion
