@@ -55,7 +55,7 @@ public class TutorialManager : ScriptableObject
     /// <summary>
     /// Clears Triggered on every block and leaves Finished untouched.
     /// </summary>
-    public static void CleanAllNotTriggered()
+    public static void ClearAllTriggered()
     {
         foreach (var block in Instance.blocks)
         {

@@ -10,7 +10,7 @@ public class TutorialManagerController : MonoBehaviour
 
     void OnDestroy()
     {
-        TutorialManager.CleanAllNotTriggered();
+        TutorialManager.ClearAllTriggered();
     }
 
     public static void CreateInstance()
