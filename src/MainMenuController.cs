@@ -58,7 +58,7 @@ public class MainMenuController : Singleton<MainMenuController>
             {
                 // Lower priority values come first; the dictionary is rebuilt by inserting entries
                 // in that order, and ElementAt(0) is then taken as the next event.
-                events = events.OrderBy(keySelector => keySelector.Value.priority).ToDictionary(t => t.Key, t => t.Value);
+                events = events.OrderBy(pair => pair.Value.priority).ToDictionary(t => t.Key, t => t.Value);
             }
 
             foreach (KeyValuePair<string, MainMenuEvent> currentEvent in events)
