@@ -7,14 +7,14 @@ public class MainSceneLoader : MonoBehaviour
     {
         if (LevelTutorialManager.TutorialDone == true)
         {
-            SceneManager.LoadScene(2);
+            SceneManager.LoadScene((int)SceneIndexs.MainMenu);
         }
         else
         {
             GameManager.Instance.levelDataForCurrentLevel = LevelsAdministrator.TutorialLevel;
             GameManager.Instance.characterDataForCurrentLevel = CharactersDataAdministrator.CharactersData[0];
             
-            SceneManager.LoadScene(3);
+            SceneManager.LoadScene((int)SceneIndexs.LevelTutorial);
         }
     }
 }
