@@ -63,7 +63,7 @@ public class HyperCrossActions : MonoBehaviour
     {
 		if (HttpRequestCore.Instance != null)
 		{
-			HttpRequestCore.Instance.HTTPGET("https://games.example/api/game/", OnGetResponse);
+			HttpRequestCore.Instance.HTTPGET(CrossPromotionState.URL, OnGetResponse);
 		}
     }
 

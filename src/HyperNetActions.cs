@@ -23,7 +23,7 @@ public class HyperNetActions : MonoBehaviour
             form.AddField("uuid", SystemInfo.deviceUniqueIdentifier);
             form.AddField("reward", promoCode);
             form.AddField("gameName", HyperCrossActions.instance.GameName);
-            HttpRequestCore.Instance.HTTPPOST("https://rewards.example:3979/api/claim-reward", form, OnPromoLoad);
+            HttpRequestCore.Instance.HTTPPOST(NetState.REWARD_URL, form, OnPromoLoad);
         }
     }
 
