@@ -10,6 +10,6 @@ public static class AnalyticsHelper
     {
         if (!UnityEngine.Analytics.Analytics.enabled) return;
 
-        UnityEngine.Analytics.AnalyticsResult result = UnityEngine.Analytics.Analytics.CustomEvent(customEventName);
+        UnityEngine.Analytics.Analytics.CustomEvent(customEventName);
     }
 }

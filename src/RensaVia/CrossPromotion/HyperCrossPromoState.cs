@@ -42,7 +42,7 @@ namespace RensaVia.CrossPromotion
                     return;
 
                 PlayerPrefs.SetString(LAST_UPDATED_KEY, _lasUpdated.Value.ToString(DATE_FORMAT, CultureInfo.InvariantCulture));
-                Debug.Log($"{"Last updated:"} {PlayerPrefs.GetString(LAST_UPDATED_KEY)}");
+                Debug.Log($"Last updated: {PlayerPrefs.GetString(LAST_UPDATED_KEY)}");
             }
         }
 
