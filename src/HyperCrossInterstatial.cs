@@ -75,21 +75,21 @@ public class HyperCrossInterstatial : MonoBehaviour
 
     private bool CheckDependencies()
     {
-        bool a = true;
+        bool dependenciesSet = true;
 
         if (gameName == string.Empty)
         {
             Debug.LogError("HyperCrossInterstatial.cs:: Add a Game Name!");
-            a = false;
+            dependenciesSet = false;
         }
 
         if (tutorialFinishedPlayerPrefsKey == string.Empty)
         {
             Debug.LogError("HyperCrossInterstatial.cs:: There should be a Tutorial PlayerPref!");
-            a = false;
+            dependenciesSet = false;
         }
 
-        return a;
+        return dependenciesSet;
     }
 
     void OnGamesAreReady(HyperGame[] games_list)
