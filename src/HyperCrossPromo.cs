@@ -49,9 +49,9 @@ public class HyperCrossPromo : MonoBehaviour
 			SetGame(0, games[itt]);
 		}
 
-        HyperGame[] j = GetTwoRandomGames(itt, 1, games.Length, games);
-        SetGame(1, j[0]);
-        SetGame(2, j[1]);
+        HyperGame[] otherGames = GetTwoRandomGames(itt, 1, games.Length, games);
+        SetGame(1, otherGames[0]);
+        SetGame(2, otherGames[1]);
     }
 
     HyperGame[] GetTwoRandomGames (int cantUse, int minItt, int maxItt, HyperGame[] games)
