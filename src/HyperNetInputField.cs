@@ -166,9 +166,9 @@ public class HyperNetInputField : MonoBehaviour
 
     private IEnumerator ShakeRoutine()
     {
-        float EndSHake = Time.time + 0.5f;
+        float shakeEnd = Time.time + 0.5f;
 
-        while (Time.time < EndSHake)
+        while (Time.time < shakeEnd)
         {
             yield return new WaitForSeconds(0.03f);
         }
