@@ -60,7 +60,7 @@ namespace RensaVia {
 
         IEnumerator GameLoadRoutine()
         {
-            float GameTitleDuration = 0;
+            float GameTitleShownTime = 0;
             float FixedLerpValue = 0;
 
             var op = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(1, UnityEngine.SceneManagement.LoadSceneMode.Additive);
@@ -83,7 +83,7 @@ namespace RensaVia {
                 yield return new WaitForFixedUpdate();
             }
 
-            GameTitleDuration = Time.timeSinceLevelLoad;
+            GameTitleShownTime = Time.timeSinceLevelLoad;
 
             while (op.progress < 0.9f)
             {
@@ -91,7 +91,7 @@ namespace RensaVia {
                 yield return null;
             }
 
-            if ((Time.timeSinceLevelLoad - GameTitleDuration) < 1f)
+            if ((Time.timeSinceLevelLoad - GameTitleShownTime) < 1f)
             {
                 yield return new WaitForSeconds(0.6f);
             }
