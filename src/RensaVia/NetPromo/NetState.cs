@@ -58,8 +58,7 @@ namespace RensaVia.NetPromo
         public static string SlugKey(string s)
         {
             s = s.ToLower();
-            char search = ' ';
-            s = s.Replace(search.ToString(), string.Empty);
+            s = s.Replace(" ", string.Empty);
             return s;
         }
     }
