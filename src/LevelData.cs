@@ -62,7 +62,7 @@ public class LevelData : ScriptableObject
         }
     }
     public bool Completed {get {return completed;}}
-    public int CurrentAppleCount {get {return apples.Count(apple => {bool desiredState = true; return apple.Take == desiredState;});}}
+    public int CurrentAppleCount {get {return apples.Count(apple => apple.Take);}}
     public int MaxAppleCount {get {return apples.Length;}}
     [SerializeField] [HideInInspector] private AppleData[] apples = new AppleData[0];
     public AppleData[] Apples {get {return apples;}}
@@ -303,7 +303,6 @@ public class LevelData : ScriptableObject
             int index = floorIndex%2 == 0 ? 1 : 2;
             for (int lastIndex = floorIndex%2 == 0 ? floor.platforms.Count - 1 : floor.platforms.Count - 2, platformIndex = index; platformIndex < lastIndex; platformIndex++)
             {
-                List<RuntimeLevelPlatform> platforms = floor.platforms;
                 RuntimeLevelPlatform platform = floor.platforms[platformIndex];
                 RuntimeLevelPlatform prevPlatform = floor.platforms[platformIndex - 1];
                 RuntimeLevelPlatform nextPlatform = floor.platforms[platformIndex + 1];

@@ -95,8 +95,7 @@ public class LevelManager : Singleton<LevelManager>
 
     public void UpdateLevelProgress()
     {
-        float progressPercapt = (float)(CharacterBase.Character.PositionInLevel.y - LevelData.spawnFloorIndex) / (float)LevelData.PlayableLenght;
-        onLevelProgressChange.Invoke(progressPercapt);
+        onLevelProgressChange.Invoke((float)(CharacterBase.Character.PositionInLevel.y - LevelData.spawnFloorIndex) / LevelData.PlayableLenght);
     }
     public void CompleteLevel()
     {

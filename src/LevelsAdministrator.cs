@@ -85,8 +85,7 @@ public class LevelsAdministrator : ScriptableObject
 
     public static List<LevelData> GetAllLevelsData()
     {
-        var list = new List<LevelData>() { Instance.tutorialLevel };
-        var result = list;
+        var result = new List<LevelData>() { Instance.tutorialLevel };
 
         foreach (var item in MountainsData)
         {
