@@ -20,7 +20,7 @@ public class LevelCompleteScreen : MonoBehaviour
     {
         animator = GetComponent<Animator>();
 
-        retryButton.onClick.AddListener(OnRetryButtonButtonPress);
+        retryButton.onClick.AddListener(OnRetryButtonPress);
         continueButton.onClick.AddListener(OnContinueButtonPress);
     }
 
@@ -47,7 +47,7 @@ public class LevelCompleteScreen : MonoBehaviour
         Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.LevelCompleteScreenOpen);
     }
 
-    private void OnRetryButtonButtonPress()
+    private void OnRetryButtonPress()
     {
         Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
         

@@ -340,10 +340,10 @@ public class LevelData : ScriptableObject
 
         if (availablePositions.Count == 0) {return;}
         int positionListIndex = UnityEngine.Random.Range(0, availablePositions.Count);
-        int floorIndex2 = availablePositions.ElementAt(positionListIndex).Key;
-        int platformIndex2 = UnityEngine.Random.Range(0, availablePositions[floorIndex2].Count);
-        int placeForPiggyBankIndex = availablePositions[floorIndex2][platformIndex2];
-        RuntimeLevelData.floors[floorIndex2].platforms[placeForPiggyBankIndex].ChangeUniqueId(MountainData.PlatformsGenericTypeDictionary[GenericLevelPlatformType.PiggyBank].UniqueId, GenericLevelPlatformType.PiggyBank);
+        int piggyBankFloorIndex = availablePositions.ElementAt(positionListIndex).Key;
+        int floorPositionIndex = UnityEngine.Random.Range(0, availablePositions[piggyBankFloorIndex].Count);
+        int placeForPiggyBankIndex = availablePositions[piggyBankFloorIndex][floorPositionIndex];
+        RuntimeLevelData.floors[piggyBankFloorIndex].platforms[placeForPiggyBankIndex].ChangeUniqueId(MountainData.PlatformsGenericTypeDictionary[GenericLevelPlatformType.PiggyBank].UniqueId, GenericLevelPlatformType.PiggyBank);
     }
 
     public static void ResetLeftAppearPiggyBankTime()
