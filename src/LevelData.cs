@@ -177,7 +177,7 @@ public class LevelData : ScriptableObject
 
         item.CreateJsonDataAsset(jsonDataTextAssetSavePathInResources, levelName);
 
-        string correctSavePathInResources = "Assets/Resources/" + savePathInResources;
+        string correctSavePathInResources = LevelsAdministratorPaths.ResourcesPath + "/" + savePathInResources;
         if (!Directory.Exists(correctSavePathInResources)) {Directory.CreateDirectory(correctSavePathInResources);}
 
         return item;
@@ -194,7 +194,7 @@ public class LevelData : ScriptableObject
     /// <param name="fileName">The file name</param>
     public void CreateJsonDataAsset(string savePathInResources, string fileName)
     {
-        string finalPath = "Assets/Resources/" + savePathInResources;
+        string finalPath = LevelsAdministratorPaths.ResourcesPath + "/" + savePathInResources;
         string path = string.Format("{0}/{1}.txt", finalPath, fileName);
 
         if (!Directory.Exists(finalPath)) {Directory.CreateDirectory(finalPath);}

@@ -58,8 +58,8 @@ public class LevelsAdministrator : ScriptableObject
             -1,
             1,
             "TutorialLevel",
-            "LevelsData/Tutorial",
-            "LevelsData/Tutorial");
+            LevelsAdministratorPaths.TutorialLevelPathInResources,
+            LevelsAdministratorPaths.TutorialLevelPathInResources);
     }
 
     public static void Create()

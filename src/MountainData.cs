@@ -83,7 +83,7 @@ public class MountainData : ScriptableObject
     /// <summary>
     /// The folder of this mountain's level Json data, relative to the Resources folder
     /// </summary>
-    public string LevelJsonDataPathInResources => string.Format("{0}/JsonData_{1}", "LevelsData/Mountains", mountainId);
+    public string LevelJsonDataPathInResources => string.Format("{0}/JsonData_{1}", LevelsAdministratorPaths.MountainsDataPathInResources, mountainId);
     
     /// <summary>
     /// The folder of this mountain's level Json data on disk
