@@ -60,11 +60,11 @@ public class Peaks : MonoBehaviour
     [ContextMenu("Set Forward Direction")]
     private void SetForwardDirection()
     {
-        float hipotenuse = 0.7071f;
+        float deltaZ = 0.7071f;
         float deltaY = 0.5f;
-        float catether = Mathf.Sqrt(Mathf.Pow(hipotenuse, 2) + Mathf.Pow(deltaY, 2));
+        float hypotenuse = Mathf.Sqrt(Mathf.Pow(deltaZ, 2) + Mathf.Pow(deltaY, 2));
 
-        float angleAlpha = Mathf.Acos((Mathf.Pow(deltaY, 2) - Mathf.Pow(hipotenuse, 2) - Mathf.Pow(catether, 2)) / (2 * hipotenuse * catether)) * Mathf.Rad2Deg;
+        float angleAlpha = Mathf.Acos((Mathf.Pow(deltaY, 2) - Mathf.Pow(deltaZ, 2) - Mathf.Pow(hypotenuse, 2)) / (2 * deltaZ * hypotenuse)) * Mathf.Rad2Deg;
         transform.eulerAngles = Vector3.right * (angleAlpha - 180);
         forwardDirection = transform.forward;
     }
