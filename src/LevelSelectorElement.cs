@@ -79,7 +79,7 @@ public class LevelSelectorElement : MonoBehaviour {
 	private void OnSelectButtonPress() {
 		// Taps on locked levels are ignored.
 		if (!levelData.Lock) {
-			Singleton<LevelSelectorManager>.Instance.SelectLevel(this);
+			LevelSelectorManager.Instance.SelectLevel(this);
 		}
 	}
 
@@ -99,7 +99,7 @@ public class LevelSelectorElement : MonoBehaviour {
 	/// </summary>
 	private void OnAnimationsEnd() {
 		if (unlocked) {
-			Singleton<LevelSelectorManager>.Instance.SetNextPlayableLevelIndicatorPosition(
+			LevelSelectorManager.Instance.SetNextPlayableLevelIndicatorPosition(
 				position: transform.position,
 				indicatorType: (levelData.levelId == 1 || levelData.levelId == 2) ? NextPlayableLevelIndicatorType.Hand : NextPlayableLevelIndicatorType.Arrow);
 		}

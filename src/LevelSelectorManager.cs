@@ -193,7 +193,7 @@ public class LevelSelectorManager : Singleton<LevelSelectorManager> {
 			LevelTutorialManager.TutorialJustDone = false;
 			TutorialManager.Finish(TutorialKey.LevelTutorialComplete);
 
-			GameManager.Instance.LoadLevel(currentLevel.levelData, Singleton<CharacterSelectorManager>.Instance.CurrentCharacter.characterData);
+			GameManager.Instance.LoadLevel(currentLevel.levelData, CharacterSelectorManager.Instance.CurrentCharacter.characterData);
 		} else {
 			confirmScreen.Open(CurrentMountain);
 		}
@@ -206,17 +206,17 @@ public class LevelSelectorManager : Singleton<LevelSelectorManager> {
 	private void AddAnimateLevelsMainMenuEvent() {
 		// The event name matches the EndEvent call that LevelSelectorMountain makes once its last
 		// queued level animation ends.
-		Singleton<MainMenuController>.Instance.AddEvent("AnimateMountainLevels", new MainMenuEvent(priority: 3, action: CurrentMountain.AnimateLevels));
+		MainMenuController.Instance.AddEvent("AnimateMountainLevels", new MainMenuEvent(priority: 3, action: CurrentMountain.AnimateLevels));
 	}
 
 	private void AddSecretCharacterUnlockMainMenuEvent() {
-		Singleton<MainMenuController>.Instance.AddEvent("SecretCharacterUnlock", new MainMenuEvent(priority: 2, action: OnSecretCharacterUnlock));
+		MainMenuController.Instance.AddEvent("SecretCharacterUnlock", new MainMenuEvent(priority: 2, action: OnSecretCharacterUnlock));
 	}
 
 	private void OnMountainUnlock(LevelSelectorMountain mountain) {
 		// The event name matches the EndEvent call in LevelSelectorMountain after its unlock
 		// animation and character screen finish.
-		Singleton<MainMenuController>.Instance.AddEvent("MountainUnlock", new MainMenuEvent(priority: 4, action: () => AnimateMountainUnlock(mountain)));
+		MainMenuController.Instance.AddEvent("MountainUnlock", new MainMenuEvent(priority: 4, action: () => AnimateMountainUnlock(mountain)));
 	}
 
 	private void AnimateMountainUnlock(LevelSelectorMountain mountain) {

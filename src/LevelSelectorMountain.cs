@@ -137,9 +137,9 @@ public class LevelSelectorMountain : MonoBehaviour {
 	private void OnUnlockAnimationEnd() {
 		// After the character screen closes, the queued levels animate and the "MountainUnlock"
 		// event ends.
-		Singleton<LevelSelectorManager>.Instance.mountainCharacterScreen.Enable(mountainData.defaultCharacter, () => {
+		LevelSelectorManager.Instance.mountainCharacterScreen.Enable(mountainData.defaultCharacter, () => {
 			AnimateLevels();
-			Singleton<MainMenuController>.Instance.EndEvent("MountainUnlock");
+			MainMenuController.Instance.EndEvent("MountainUnlock");
 		});
 	}
 
@@ -166,7 +166,7 @@ public class LevelSelectorMountain : MonoBehaviour {
 			animatableLeves[0].StartAnimations();
 			animatableLeves.RemoveAt(0);
 		} else {
-			Singleton<MainMenuController>.Instance.EndEvent("AnimateMountainLevels");
+			MainMenuController.Instance.EndEvent("AnimateMountainLevels");
 		}
 	}
 

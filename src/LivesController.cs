@@ -23,7 +23,7 @@ public class LivesController : Singleton<LivesController> {
 
 	public override void Awake() {
 		base.Awake();
-		Singleton<MainMenuController>.Instance.onInteractionEnable.AddListener(OnMainMenuInteractionEnable);
+		MainMenuController.Instance.onInteractionEnable.AddListener(OnMainMenuInteractionEnable);
 		totalLivesButton.onClick.AddListener(OnTotalLivesButtonPress);
 		claimButton.onClick.AddListener(OnClaimButtonPress);
 	}

@@ -50,7 +50,7 @@ public class MountainSecretCharacterScreen : MonoBehaviour
 
 	public void OnCloseAnimationEnd()
 	{
-		Singleton<MainMenuController>.Instance.EndEvent("SecretCharacterUnlock");
+		MainMenuController.Instance.EndEvent("SecretCharacterUnlock");
 		gameObject.SetActive(false);
 	}
 
