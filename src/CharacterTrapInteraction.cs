@@ -19,7 +19,7 @@ public class CharacterTrapInteraction : CharacterBase {
         IInteractable interactable = Character.CheckForInteractableBelow(groundObstacleLayerMask);
         if (interactable != null) {
             interactable.InteractStart();
-            if (Singleton<LevelTutorialManager>.Instance != null) Singleton<LevelTutorialManager>.Instance.mudPhoneTapAnimator.gameObject.SetActive(true);
+            if (LevelTutorialManager.Instance != null) LevelTutorialManager.Instance.mudPhoneTapAnimator.gameObject.SetActive(true);
         }
     }
 
@@ -34,7 +34,7 @@ public class CharacterTrapInteraction : CharacterBase {
                     Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.MudHazard);
                     return true;
                 } else {
-                    if(Singleton<LevelTutorialManager>.Instance != null) Singleton<LevelTutorialManager>.Instance.mudPhoneTapAnimator.SetTrigger("Exit");
+                    if(LevelTutorialManager.Instance != null) LevelTutorialManager.Instance.mudPhoneTapAnimator.SetTrigger("Exit");
                     interactable.InteractEnd();
                     currentUnstickTaps = 0;
                     Hyper.AudioManager.PlaySoundFromCollection(RensaVia.AudioManagement.ACollectionType.MudHazardExit);

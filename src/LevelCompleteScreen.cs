@@ -26,9 +26,9 @@ public class LevelCompleteScreen : MonoBehaviour
 
     private void Start()
     {
-        currentCoinCountText.text = string.Format("+{0}", Singleton<LevelManager>.Instance.currentCoinCount);
+        currentCoinCountText.text = string.Format("+{0}", LevelManager.Instance.currentCoinCount);
         
-        TemporalAppleData[] temporalApples = Singleton<ApplesManager>.Instance.TemporalApplesData;
+        TemporalAppleData[] temporalApples = ApplesManager.Instance.TemporalApplesData;
         apples = new AppleGUIElement[temporalApples.Length];
 
         apples[0] = defaultApple;
@@ -51,14 +51,14 @@ public class LevelCompleteScreen : MonoBehaviour
     {
         Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
         
-        Singleton<LevelManager>.Instance.RestartCurrentLevel();
+        LevelManager.Instance.RestartCurrentLevel();
     }
 
     private void OnContinueButtonPress()
     {
         Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.ButtonPress);
 
-        Singleton<LevelManager>.Instance.GoMainMenu();
+        LevelManager.Instance.GoMainMenu();
     }
 
     public void OnAppearAnimationEnd()
@@ -70,7 +70,7 @@ public class LevelCompleteScreen : MonoBehaviour
     {
         Hyper.AudioManager.PlaySoundFromCollection(ACollectionType.GoldenAppleScoreBoard);
 
-        if (Singleton<LevelManager>.Instance.LevelData.JigsawTake)
+        if (LevelManager.Instance.LevelData.JigsawTake)
         {
             StartPuzlePieceDropAnimation();
         }
@@ -88,7 +88,7 @@ public class LevelCompleteScreen : MonoBehaviour
 
     void EnableActionButtons()
     {
-        if (Singleton<LevelManager>.Instance.LevelData.levelId == 1 && Singleton<LevelManager>.Instance.LevelData.Completed) {}
+        if (LevelManager.Instance.LevelData.levelId == 1 && LevelManager.Instance.LevelData.Completed) {}
         else
             retryButton.gameObject.SetActive(true);
 
@@ -116,12 +116,12 @@ public class LevelCompleteScreen : MonoBehaviour
     {
         if (currentEnabledAppleIndex == apples.Length)
         {
-            if (Singleton<LevelManager>.Instance.LevelData.GoldAppleObtain)
+            if (LevelManager.Instance.LevelData.GoldAppleObtain)
             {
                 StartGoldDropAnimation();
             }
 
-            else if (Singleton<LevelManager>.Instance.LevelData.JigsawTake)
+            else if (LevelManager.Instance.LevelData.JigsawTake)
             {
                 StartPuzlePieceDropAnimation();
             }

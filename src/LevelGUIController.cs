@@ -27,7 +27,7 @@ public class LevelGUIController : Singleton<LevelGUIController>
 
     private void Start()
     {
-        Singleton<VignetteEffect>.Instance.Lerp(0, 1, deathScreen.disableDelay);
+        VignetteEffect.Instance.Lerp(0, 1, deathScreen.disableDelay);
         TutorialManager.Trigger(TutorialKey.LevelPlayed, () => TutorialManager.Finish(TutorialKey.LevelPlayed), null);
     }
 
