@@ -9,7 +9,7 @@ public class VignetteEffect : Singleton<VignetteEffect>
     [Range(0, 1)] public float percent;
     [Range(0, 1)] public float offset;
 
-    bool enabled;
+    bool vignetteShown;
 
     public override void Awake()
     {
@@ -18,7 +18,7 @@ public class VignetteEffect : Singleton<VignetteEffect>
 
     public void Update()
     {
-        if (!enabled) { return; }
+        if (!vignetteShown) { return; }
 
         Vector3 characterPosition = transform.InverseTransformPoint(CharacterBase.Character.Position);
         characterPosition.z = 0;
@@ -45,9 +45,9 @@ public class VignetteEffect : Singleton<VignetteEffect>
             percent = tween.Value;
         });
 
-        if (!enabled)
+        if (!vignetteShown)
         {
-            enabled = true;
+            vignetteShown = true;
 
             circle.gameObject.SetActive(true);
 
@@ -62,9 +62,9 @@ public class VignetteEffect : Singleton<VignetteEffect>
             percent = tween.Value;
         });
 
-        if (!enabled)
+        if (!vignetteShown)
         {
-            enabled = true;
+            vignetteShown = true;
 
             circle.gameObject.SetActive(true);
 
