@@ -78,7 +78,7 @@ public class MusicManager : MonoBehaviour
     public void ResetToDefaultSnapshot(float timeToReach = 1.0f)
     {
         // When muted, the parameter is left unchanged.
-        if (!ExtendedPlayerPrefs.GetBool("MusicMute"))
+        if (!ExtendedPlayerPrefs.GetBool(SettingsController.MusicMuteStateKey))
         {
             audioMixer.SetFloat("MUSIC", 0.0f);
         }
