@@ -24,7 +24,7 @@ public class ToggleNotifications : MonoBehaviour
             int pref = PlayerPrefs.GetInt("NotifcationsRegistered");
 
             // A stored 0 shows the toggle on; any other stored value shows it off.
-            _toggleBox.isOn = pref == 0 ? true : false;
+            _toggleBox.isOn = pref == 0;
         }
         else
         {
